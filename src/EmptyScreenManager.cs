@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class EmptyScreenManager : GUIItemsManager
+{
+    public EmptyScreenManager()
+    {
+    }
+
+
+    void Start ()
+    {
+        Init ();		
+    }
+}

@@ -1,0 +1,178 @@
+/*
+ * Fades the grandchildren of this object that carry GUIText or GUITexture in and out. At start,
+ * each element's full colour is stored in its MenuItemEntryAnim and MenuItemExitAnim. The same
+ * colour with zero alpha is stored as the entry anim's _EndColorInit, and the element is made
+ * transparent. Each frame the public _eGUIState picks a direction: Entry moves every element
+ * toward its full colour, Exit moves it toward the transparent one, and None leaves it alone.
+ */
+using UnityEngine;
+public class GUIFadeInFadeInOnt : MonoBehaviour {
+
+	public eGUIState _eGUIState;
+
+
+	/// <summary>
+	/// Largest change per second in the colour taken as a four-component vector; at 3, alpha going
+	/// from 0 to 1 with RGB unchanged takes about a third of a second.
+	/// </summary>
+	public float _SpeedNew = 3.0f;
+	Vector4 test;
+	Vector4 test1;
+
+	Transform mt_Transform;
+
+	Color color;
+	void Start () 
+	{
+		ColorInit();
+		mt_Transform = transform;
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{		
+		UpdateAnimation();
+	
+	}
+	void ColorInit()
+	{
+		// Only two levels are walked: direct children act as groups, and their children are the
+		// faded elements; deeper objects are ignored.
+		foreach(Transform item in transform)
+		{
+		
+			foreach(Transform item1 in item)
+			{
+				
+				
+				
+				// Every element with a GUITexture or GUIText must also carry MenuItemEntryAnim and
+				// MenuItemExitAnim, since both are written without a check.
+				if(item1.gameObject.GetComponent<GUITexture>())
+				{
+					
+					
+					item1.gameObject.GetComponent<MenuItemEntryAnim>()._EndColorTest = item1.gameObject.GetComponent<GUITexture>().color;
+					
+					
+					item1.gameObject.GetComponent<MenuItemExitAnim>()._EndColorTest = item1.gameObject.GetComponent<GUITexture>().color;	
+					test.Set(item1.gameObject.GetComponent<GUITexture>().color.r,item1.gameObject.GetComponent<GUITexture>().color.g,item1.gameObject.GetComponent<GUITexture>().color.b,0.0f);				
+					
+					item1.gameObject.GetComponent<MenuItemEntryAnim>()._EndColorInit = test;		
+					
+					
+					
+					test1.Set(item1.gameObject.GetComponent<GUITexture>().color.r,item1.gameObject.GetComponent<GUITexture>().color.g,item1.gameObject.GetComponent<GUITexture>().color.b,0.0f);				
+					
+					
+					
+					// Alpha 0 here makes elements start hidden until an Entry fade runs.
+					item1.gameObject.GetComponent<GUITexture>().color = test1;
+					
+					
+					
+				}
+				
+				if(item1.gameObject.GetComponent<GUIText>())
+				{
+					
+					
+					item1.gameObject.GetComponent<MenuItemEntryAnim>()._EndColorTest = item1.gameObject.GetComponent<GUIText>().color;
+					
+					
+					item1.gameObject.GetComponent<MenuItemExitAnim>()._EndColorTest = item1.gameObject.GetComponent<GUIText>().color;	
+					test.Set(item1.gameObject.GetComponent<GUIText>().color.r,item1.gameObject.GetComponent<GUIText>().color.g,item1.gameObject.GetComponent<GUIText>().color.b,0.0f);				
+					
+					item1.gameObject.GetComponent<MenuItemEntryAnim>()._EndColorInit = test;		
+					
+					
+					
+					test1.Set(item1.gameObject.GetComponent<GUIText>().color.r,item1.gameObject.GetComponent<GUIText>().color.g,item1.gameObject.GetComponent<GUIText>().color.b,0.0f);				
+					
+					
+					
+					item1.gameObject.GetComponent<GUIText>().color = test1;
+					
+					
+				}
+				
+			}
+		}
+	}
+	void UpdateAnimation()
+	{
+		switch(_eGUIState)
+		{
+		case eGUIState.Entry:
+
+			foreach(Transform item in mt_Transform)
+			{
+				
+				foreach(Transform item1 in item)
+				{
+				
+					if(color.a < 1.0f)
+					{
+						color.a += _SpeedNew * Time.deltaTime;
+					}		
+				
+					if(item1.GetComponent<GUIText>() )
+					{
+						// MoveTowards steps at most _SpeedNew * deltaTime in total vector length,
+						// so it lands exactly on the target without overshooting.
+						item1.GetComponent<GUIText>().color = Vector4.MoveTowards(item1.GetComponent<GUIText>().color,item1.GetComponent<MenuItemEntryAnim>()._EndColorTest, _SpeedNew * Time.deltaTime);
+					}
+					else if (item1.GetComponent<GUITexture>())
+					{
+						
+						item1.GetComponent<GUITexture>().color = Vector4.MoveTowards(item1.GetComponent<GUITexture>().color,item1.GetComponent<MenuItemEntryAnim>()._EndColorTest, _SpeedNew * Time.deltaTime);
+					}
+				}
+			}	
+			
+			break;
+			
+		case eGUIState.None:
+			
+			break;
+			
+			
+		case eGUIState.Exit:
+			
+			foreach(Transform item in mt_Transform)
+			{
+				
+				
+				foreach(Transform item1 in item)
+				{
+					
+					
+					color.a -= _SpeedNew * Time.deltaTime;
+					
+					
+					if(item1.GetComponent<GUIText>())
+					{
+						
+						// Exit fades toward the entry anim's zero-alpha copy of the colour, so RGB
+						// stays fixed and only alpha falls.
+						item1.GetComponent<GUIText>().color = Vector4.MoveTowards(item1.GetComponent<GUIText>().color,item1.GetComponent<MenuItemEntryAnim>()._EndColorInit,_SpeedNew * Time.deltaTime);
+					}
+					else if (item1.GetComponent<GUITexture>())
+					{
+						
+						
+						item1.GetComponent<GUITexture>().color = Vector4.MoveTowards(item1.GetComponent<GUITexture>().color,item1.GetComponent<MenuItemEntryAnim>()._EndColorInit, _SpeedNew * Time.deltaTime);
+					}
+				}
+			}
+			break;
+		}	
+		
+	}
+	public enum eGUIState
+	{
+		Entry,
+		None,
+		Exit
+	}
+}

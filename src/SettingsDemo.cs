@@ -1,0 +1,17 @@
+/*
+ * Empty behaviour: its Start and Update do nothing.
+ */
+using UnityEngine;
+
+public class SettingsDemo : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

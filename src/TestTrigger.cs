@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class TestTrigger : MonoBehaviour {
+
+	void Start () {
+	
+	}
+}
