@@ -1,10 +1,6 @@
 using System.Collections.Generic;
-using DG;
-using DG.Tweening;
 using TorlaDex.Extension;
-using TorlaDex.Extension.Date;
 using UnityEngine;
-using TorlaDex.Extension.Json;
 
 public class JsonDataCheck : MonoBehaviour {
 	// Use this for initialization

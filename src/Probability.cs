@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using UnityEngine.UI;
 using TorlaDex.Extension;
-using TorlaDex.Extension.Json;
 
 public class Probability : MonoBehaviour {
 	[SerializeField]

@@ -1,5 +1,4 @@
 using UnityEngine;
-using TestingHorseCalculation;
 using TestingHorseNewData;
 
 public class TrackSelectionScreenManager : GUIItemsManager
