@@ -327,6 +327,19 @@ namespace UnityStandIn
                     }
         }
 
+        /// <summary>Takes a hierarchy out of the scene and keeps it as a prefab: it is not found, does
+        /// not run, and Instantiate makes active copies of it, as of a prefab asset.</summary>
+        public static void MakePrefab(GameObject pRoot)
+        {
+            foreach (GameObject lObject in Subtree(pRoot))
+            {
+                sObjects.Remove(lObject);
+                foreach (MonoBehaviour lBehaviour in Behaviours(lObject))
+                    sBehaviours.Remove(lBehaviour);
+            }
+            pRoot.mActiveSelf = true;
+        }
+
         internal static void Register(GameObject pObject)
         {
             sObjects.Add(pObject);

@@ -1,0 +1,74 @@
+// The start's stand-in for the game's screen prefabs: the templates each screen manager can load,
+// with their items and elements (see Screens for the spec form).
+using UnityEngine;
+using static GameStart.Inspector;
+using static GameStart.Screens;
+
+namespace GameStart
+{
+    public static class GameScreens
+    {
+        public static void Build(ScreenManager pMain, ScreenManager pSub, ScreenManager pOtherSub)
+        {
+            Transform lPopUps = GameObject.Find("PopUpManager").transform;
+
+            Screen<MainMenuScreenManager>(pMain, "MainMenu", "_RemoveObject=RemoveAds", "_leaderBtn=LeatherBoard",
+                "_AchiveBtn=Achei", "AddCoins=AddCoin", "settingsButton=Settings", "HelpButton=Help", "playerBtn=PlayerBtn",
+                "CoinsBar=CoinsBar", "mg_GiftTexture=Gift", "ActiveBets", "Credit Page", "BackBtn");
+            Screen<TrackSelectionScreenManager>(pSub, "TrackSelectionScreen", "Track1", "Track2", "Track3", "Track4");
+            Screen<EmptyScreenManager>(pSub, "EmptyScreen");
+            Screen<EmptyScreenManager>(pOtherSub, "EmptyScreen");
+
+            DailyRaceFormScreenManager lRaceForm = Screen<DailyRaceFormScreenManager>(pMain, "DailyRaceForm",
+                "_EnableButton=Race", "_DisableButton=Race Disable", "BackBtn", "PlayerDetails", "_Button#0");
+            lRaceForm._SelectHorseFirstPopUp = PopUp<SelectHorsePopup>("SelectHorseFirstPopUp", "Select a horse first");
+            Screen<HorceSelectionScreenManager>(pSub, "HorseSelectionScreen", "_HorseBtn#8=Horse#Bg",
+                "Info1", "Info2", "Info3", "Info4", "Info5", "Info6", "Info7", "Info8");
+
+            BetScreenManager lBet = Screen<BetScreenManager>(pMain, "BetScreen", "_PreVBetBtn=PrevBetBtn", "_NextBetBtn=NextBetBtn",
+                "_ChangeBtn#4=Change#Btn", "_HorseDetails#4", "_HorseOddsDetails#4", "_HorseDetailsButton#4=Details#Btn",
+                "_HorseDetailsButtonText#4", "_PriceValueText#6", "_BetBtn=BetBtn", "_BetDisable=BetBtnDisable",
+                "_ContinueBtn=ContinueButton", "_EnableButton#7=#Mode", "_DisableButton#7", "_TickBoxes=TickBg",
+                "_TickInstruction=TickInfo", "AddCoin=AddCoin", "CoinsBar=CoinsBar", "Price1Bg", "Price2Bg", "Price3Bg",
+                "Price4Bg", "Price5Bg", "Price6Bg", "BackBtn", "ClearBtn", "RaceFormBtm", "BankButton");
+            lBet._HIghLightEffect = lBet.gameObject.AddComponent<HIghLightEffect>();
+            lBet._HIghLightEffect._ImageEffect = Array(6, i => (GameObject)Element(lBet.gameObject, "_ImageEffect[" + i + "]", typeof(GameObject)));
+            lBet._SelectOneBetsPopUp = PopUp<PopUpManager>("SelectOneBetsPopUp", "Select a stake first");
+
+            Screen<TrackDataScreenManager>(pMain, "TrackData", "_RaceButton=Race", "AddCoin=AddCoin",
+                "CoinsBar=CoinsBar", "BetBtn", "ClearBtn", "DailyRaceFormBtn", "HomeBtn", "Horses", "Next", "Pre");
+            TotalBetScreenManager lSlip = Screen<TotalBetScreenManager>(pSub, "TotalBetScreen", "_BetsDetails#20", "_DeleteBetBtn#20=Bet#");
+            lSlip.cameraObject.AddComponent<Camera>();
+
+            Screen<CountDown>(pMain, "3CountDown")._PageName = "2CountDown";
+            Screen<CountDown>(pMain, "2CountDown")._PageName = "1CountDown";
+            Screen<CountDown>(pMain, "1CountDown")._PageName = "GamePlayScreen";
+            Screen<GamePlayPossibleWin>(pMain, "GamePlayScreen", "mg_LeftButton=Arrow Left", "mg_RightButton=Arrow Right",
+                "_BetsDetails#20", "Pause");
+            Screen<ResumeManager>(pMain, "PauseScreen", "Resume", "Leave", "on", "off");
+
+            GameOverScreenManager lGameOver = Screen<GameOverScreenManager>(pMain, "GameOverScreen", "_UnPressImage#3", "_PressImage#3",
+                "_EveryPlayButton=VideoPlay", "Stats", "RaceResult", "YourBet", "HomeBtn", "Replay");
+            Group(lGameOver, "_StatsData", "_Banktext", "_WinText", "_BetText", "_TotalBetsInvest", "_WonText", "_WonImage", "_LossImage");
+            Group(lGameOver, "_RaceResultData", "_HorseName", "_HorsePosition", "_Odds", "_WinResult");
+            Screen<GameOverScrollManager>(pSub, "GameOverScroll", "_TotalBets#20", "_BetAmount#20", "_BetType#20", "_HorseName#20",
+                "_Won#20", "_Lost#20");
+            Screen<LoadingManager>(pMain, "Loading Screen");
+
+            foreach (ScreenManager lManager in new[] { pMain, pSub, pOtherSub })
+                foreach (GameObject lTemplate in lManager._Screens)
+                    UnityStandIn.Player.MakePrefab(lTemplate);
+        }
+
+        /// <summary>A pop-up prefab with its message.</summary>
+        private static Transform PopUp<T>(string pName, string pMessage) where T : GUIItemsManager
+        {
+            GameObject lRoot = new GameObject(pName);
+            T lPopUp = lRoot.AddComponent<T>();
+            Screens.Build(lPopUp, "_PopUp#1", "_PopUpText#1", "Result");
+            ((GUIText[])Get(lPopUp, "_PopUpText"))[0].text = pMessage;
+            UnityStandIn.Player.MakePrefab(lRoot);
+            return lRoot.transform;
+        }
+    }
+}

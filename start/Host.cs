@@ -1,0 +1,114 @@
+// The start's part of the Unity player: it starts the game on a data folder, runs the frames, turns
+// a typed tap into a click on the named item, and tells what the screens show.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using UnityEngine;
+using UnityStandIn;
+
+namespace GameStart
+{
+    public static class Host
+    {
+        public const float FrameTime = 1f / 30f;
+        private static int sErrorsShown;
+
+        /// <summary>Starts the game: the loader scene, then the frames until the main menu is up.</summary>
+        public static void Start(string pDataFolder, int pSeed, bool pOnline, eEXTERNAL_Build_Type pBuild = eEXTERNAL_Build_Type.Free)
+        {
+            Player.Reset(pDataFolder);
+            sErrorsShown = 0;
+            UnityEngine.Random.InitState(pSeed);
+            ExternalInterfaceHandler.Instance.BuildType = pBuild;
+            OnlineGameHandler._eGameStateMode = pOnline ? OnlineGameHandler.GameStateMode.Online : OnlineGameHandler.GameStateMode.Offline;
+            GameScenes.Register();
+            Player.LoadLevel(0);
+            Wait(4f);
+        }
+
+        public static void Wait(float pSeconds)
+        {
+            Player.Wait(pSeconds, FrameTime);
+        }
+
+        /// <summary>Taps the newest item of that name that takes a tap now; false if none does.</summary>
+        public static bool Tap(string pName)
+        {
+            GUIItem lItem = Player.LiveObjects()
+                .Where(o => o.name == pName && o.activeInHierarchy)
+                .Select(o => o.GetComponent<GUIItem>())
+                .LastOrDefault(i => i != null && i.IsTappable());
+            if (lItem == null)
+                return false;
+            Player.Click(lItem.gameObject);
+            Wait(0.5f);
+            return true;
+        }
+
+        public static void Back()
+        {
+            Player.PressEscape();
+            Wait(0.5f);
+        }
+
+        /// <summary>Every active screen and pop-up: its texts and the items that take a tap.</summary>
+        public static string Screens()
+        {
+            StringBuilder lText = new StringBuilder();
+            foreach (GUIItemsManager lScreen in UnityEngine.Object.FindObjectsOfType<GUIItemsManager>())
+            {
+                if (lScreen.meState == eGUI_ITEMS_MANAGER_STATE.Exiting)
+                    continue;
+                lText.AppendLine("[" + lScreen.name + "]");
+                List<string> lItems = new List<string>();
+                Walk(lScreen.transform, lScreen, lText, lItems);
+                if (lItems.Count > 0)
+                    lText.AppendLine("  tap: " + string.Join(" | ", lItems));
+            }
+            return lText.ToString();
+        }
+
+        private static void Walk(Transform pParent, GUIItemsManager pScreen, StringBuilder pText, List<string> pItems)
+        {
+            foreach (Transform lChild in pParent)
+            {
+                if (!lChild.gameObject.activeInHierarchy || lChild.GetComponent<GUIItemsManager>() != null)
+                    continue;
+                GUIText lLabel = lChild.GetComponent<GUIText>();
+                TextMesh lMesh = lChild.GetComponent<TextMesh>();
+                string lValue = lLabel != null ? lLabel.text : lMesh != null ? lMesh.text : "";
+                if (!string.IsNullOrEmpty(lValue))
+                    Line(pText, lChild.name, lValue.Replace("\n", " / "));
+                GUIItem lItem = lChild.GetComponent<GUIItem>();
+                if (lItem != null && lItem.IsTappable())
+                    pItems.Add(lChild.name);
+                Walk(lChild, pScreen, pText, pItems);
+            }
+        }
+
+        // Elements of one array ("name[i]") share a line.
+        private static void Line(StringBuilder pText, string pName, string pValue)
+        {
+            int lIndex = pName.IndexOf('[');
+            string lKey = "  " + (lIndex > 0 ? pName.Substring(0, lIndex) : pName) + ": ";
+            string lText = pText.ToString();
+            int lLast = lText.TrimEnd('\n', '\r').LastIndexOf('\n') + 1;
+            if (lIndex > 0 && lText.Substring(lLast).StartsWith(lKey))
+            {
+                pText.Length = lText.TrimEnd('\n', '\r').Length;
+                pText.AppendLine(" | " + pValue);
+            }
+            else
+                pText.AppendLine(lKey + pValue);
+        }
+
+        /// <summary>The errors the game's scripts threw since the last call.</summary>
+        public static IEnumerable<string> NewErrors()
+        {
+            List<string> lErrors = Player.Errors.Skip(sErrorsShown).ToList();
+            sErrorsShown = Player.Errors.Count;
+            return lErrors;
+        }
+    }
+}
