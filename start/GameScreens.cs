@@ -34,6 +34,7 @@ namespace GameStart
             lBet._HIghLightEffect = lBet.gameObject.AddComponent<HIghLightEffect>();
             lBet._HIghLightEffect._ImageEffect = Array(6, i => (GameObject)Element(lBet.gameObject, "_ImageEffect[" + i + "]", typeof(GameObject)));
             lBet._SelectOneBetsPopUp = PopUp<PopUpManager>("SelectOneBetsPopUp", "Select a stake first");
+            Screen<BoxInformationPage>(pOtherSub, "BoxInformationPage", "CrossBtn");
 
             Screen<TrackDataScreenManager>(pMain, "TrackData", "_RaceButton=Race", "AddCoin=AddCoin",
                 "CoinsBar=CoinsBar", "BetBtn", "ClearBtn", "DailyRaceFormBtn", "HomeBtn", "Horses", "Next", "Pre");

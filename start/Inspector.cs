@@ -52,7 +52,7 @@ namespace GameStart
         {
             for (Type t = pType; t != null && t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
                 foreach (FieldInfo lField in t.GetFields(Fields))
-                    if (!lField.IsInitOnly && !lField.IsNotSerialized && (lField.IsPublic || lField.IsDefined(typeof(SerializeField))))
+                    if (!lField.IsInitOnly && !lField.IsDefined(typeof(NonSerializedAttribute)) && (lField.IsPublic || lField.IsDefined(typeof(SerializeField))))
                         yield return lField;
         }
 

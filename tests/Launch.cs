@@ -17,6 +17,27 @@ public static class Launch
         return lFolder;
     }
 
+    /// <summary>A new launch of the game through the start, up to the main menu.</summary>
+    public static void Game(string pDataFolder, int pSeed = 1)
+    {
+        Fresh(pDataFolder);
+        GameStart.Host.Start(pDataFolder, pSeed, false);
+    }
+
+    /// <summary>Taps each item in turn; fails if one cannot be tapped.</summary>
+    public static void Tap(params string[] pItems)
+    {
+        foreach (string lItem in pItems)
+            Assert.True(GameStart.Host.Tap(lItem), "cannot tap " + lItem + "\n" + GameStart.Host.Screens());
+    }
+
+    /// <summary>The active screen of that name, or null.</summary>
+    public static T Screen<T>(string pName) where T : UnityEngine.Component
+    {
+        UnityEngine.GameObject lScreen = UnityEngine.GameObject.Find(pName);
+        return lScreen == null ? null : lScreen.GetComponent<T>();
+    }
+
     /// <summary>A new launch on pDataFolder: the player and the game's statics start afresh.</summary>
     public static void Fresh(string pDataFolder)
     {

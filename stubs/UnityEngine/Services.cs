@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine: Time, PlayerPrefs, Application, Debug, Screen, Input and
 // QualitySettings, on the clock and the data folder that UnityStandIn.Player keeps.
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;
@@ -87,13 +86,11 @@ namespace UnityEngine
     {
         public static string persistentDataPath { get { return Player.DataFolder; } }
 
-        [Obsolete("Use SceneManager.LoadScene")]
         public static void LoadLevel(int index)
         {
             Player.RequestLevel(index);
         }
 
-        [Obsolete("Use SceneManager.GetActiveScene")]
         public static int loadedLevel { get { return Player.LoadedLevel; } }
 
         public static int targetFrameRate { get; set; }

@@ -57,7 +57,7 @@ namespace UnityStandIn
             for (Type t = pFrom.GetType(); t != null && !IsEngineBase(t); t = t.BaseType)
                 foreach (FieldInfo lField in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (lField.IsInitOnly || lField.IsNotSerialized)
+                    if (lField.IsInitOnly || lField.IsDefined(typeof(NonSerializedAttribute)))
                         continue;
                     if (!lEngine && !lField.IsPublic && !lField.IsDefined(typeof(SerializeField)))
                         continue;
