@@ -86,6 +86,7 @@ namespace GameStart
             Add<AchievementHandler>("AchievementHandler");
             Add<DailyBonusHandler>("DailyBonusHandler");
             Add<PlayerDetailsManager>("PlayerDetailsManager");
+            Add<QualityHandler>("QualityHandler");
             Add<InputHandler>("InputHandler");
             Add<CreditPagePack.InputHandlerHomeRunDerby>("CreditInputHandler");
 

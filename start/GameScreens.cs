@@ -56,6 +56,42 @@ namespace GameStart
                 "_Won#20", "_Lost#20");
             Screen<LoadingManager>(pMain, "Loading Screen");
 
+            Screen<HorseDetailsScreenManager>(pMain, "HorseDetails", "_HorseNextBtn=NextHorseBtn", "_HorsePrevBtn=PrevHorseBtn", "BackBtn");
+            StoreScreenManager lStore = Screen<StoreScreenManager>(pMain, "StoreScreen", "_RemoveObject=RemoveAds", "_WatchVideo=WatchVideo",
+                "_WatchVideoAtRemoveAds=WatchVideo", "Pack1", "Pack2", "Pack3", "Pack4", "Pack5", "Pack6", "BackBtn");
+            lStore._StoresBalance = new[] { 1000, 2500, 6000, 15000, 40000, 100000 };
+            NoMoreCoins lNoCoins = Screen<NoMoreCoins>(pSub, "NoMoreCoins", "_CoinsMoneyValue#4", "Pack1", "Pack2", "Pack3", "Pack4",
+                "WatchAds", "CloseBtn");
+            lNoCoins._StoresBalance = new[] { 1000, 2500, 6000, 15000 };
+            Screen<NoMoreCoins>(pSub, "NoMoreCoinsCustom", "_CoinsMoneyValue#0", "CloseBtn");
+            Screen<NoMoreBets>(pSub, "NoMoreBets", "Yes", "No");
+
+            Screen<DailyBonusScreenManager>(pMain, "DailyBonusScreen", "Collect", "HomeBtn");
+            string[] lSettings = { "_LeaderBoardBtn=LeatherBoard", "_AchiveBtn=Achei", "BackBtn", "on", "off", "GallopMusic",
+                "GraphicsSetting", "PushNotificationSettings", "Google Sign", "PrivacyPolicy" };
+            Screen<SettingsScreenManager>(pMain, "SettingScreenForAndroid", lSettings);
+            Screen<SettingsScreenManager>(pMain, "SettingScreenForAndroidAlphanso",
+                System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(lSettings, new[] { "_OptOutOn=OptOutOn", "_OptOutoff=OptOutOff" })));
+            Screen<HelpSCreenManager>(pMain, "HelpScreen", "BackBtn");
+            Screen<InformationPage>(pSub, "InformationPage");
+            CreditPage lCredits = Screen<CreditPage>(pMain, "CreditPage", "BackBtn", "Exit");
+            CreditPagePack.GuiSiftManager lScroll = lCredits.gameObject.AddComponent<CreditPagePack.GuiSiftManager>();
+            lScroll._GuiElement = ((GUIText)Element(lCredits.gameObject, "Credits", typeof(GUIText))).transform;
+            lScroll._GuiElement.GetComponent<GUIText>().text = "A horse race betting game";
+            lScroll._Creditpage = true;
+            lScroll._MinMosition = 0f;
+            lScroll._MaxPosition = 1f;
+            ((GUITexture)Element(lCredits.gameObject, "ColourCycle", typeof(GUITexture))).gameObject.AddComponent<ChangeColorManager>();
+
+            Screen<PlayerProfileScreenmanager>(pMain, "PlayerProfile", "BackBtn");
+            Screen<PlayerDetailsScreenManager>(pSub, "PlayerDetals");
+            Screen<HistoryDetailsManager>(pOtherSub, "HistoryDetailsScreen", "_TrackNo#10", "_AmountBet#10", "_Win#10", "_Loss#10",
+                "_RemainingBalance#10");
+            LiveBetsManager lLiveBets = Screen<LiveBetsManager>(pMain, "LiveBetsManager", "_VeiwResult#7=Details#Btn", "BackBtn");
+            lLiveBets._VeiwResult[5].SetActive(false);
+            lLiveBets._VeiwResult[6].SetActive(false);
+            Screen<GameStatsManagerOnline>(pMain, "GameStatsScreen", "HomeBtn");
+
             foreach (ScreenManager lManager in new[] { pMain, pSub, pOtherSub })
                 foreach (GameObject lTemplate in lManager._Screens)
                     UnityStandIn.Player.MakePrefab(lTemplate);

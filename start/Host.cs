@@ -60,11 +60,13 @@ namespace GameStart
             {
                 if (lScreen.meState == eGUI_ITEMS_MANAGER_STATE.Exiting)
                     continue;
-                lText.AppendLine("[" + lScreen.name + "]");
+                StringBuilder lScreenText = new StringBuilder();
                 List<string> lItems = new List<string>();
-                Walk(lScreen.transform, lScreen, lText, lItems);
+                Walk(lScreen.transform, lScreen, lScreenText, lItems);
                 if (lItems.Count > 0)
-                    lText.AppendLine("  tap: " + string.Join(" | ", lItems));
+                    lScreenText.AppendLine("  tap: " + string.Join(" | ", lItems));
+                if (lScreenText.Length > 0)
+                    lText.Append("[" + lScreen.name + "]" + Environment.NewLine + lScreenText);
             }
             return lText.ToString();
         }
@@ -93,6 +95,11 @@ namespace GameStart
             int lIndex = pName.IndexOf('[');
             string lKey = "  " + (lIndex > 0 ? pName.Substring(0, lIndex) : pName) + ": ";
             string lText = pText.ToString();
+            if (lText.Length == 0)
+            {
+                pText.AppendLine(lKey + pValue);
+                return;
+            }
             int lLast = lText.TrimEnd('\n', '\r').LastIndexOf('\n') + 1;
             if (lIndex > 0 && lText.Substring(lLast).StartsWith(lKey))
             {
