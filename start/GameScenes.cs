@@ -47,6 +47,15 @@ namespace GameStart
             return lObject;
         }
 
+        private static Transform SoundPrefab(string pName)
+        {
+            GameObject lSound = Object(pName);
+            lSound.AddComponent<AudioSource>();
+            lSound.AddComponent<GllopSoundManager>();
+            Player.MakePrefab(lSound);
+            return lSound.transform;
+        }
+
         private static Material[] Materials(string pName, int pCount)
         {
             return Array(pCount, i => new Material { name = pName + (i + 1) });
@@ -81,7 +90,10 @@ namespace GameStart
             lBets._TotalBetsType = List(7, i => new BetType { _BetName = lBetNames[i], _NoOfHorse = lBetHorses[i] });
 
             Object("GameBGSound").AddComponent<AudioSource>();
-            Set(Add<SoundHandler>("SoundHandler"), "_CountDown", new AudioClip[3]);
+            SoundHandler lSound = Add<SoundHandler>("SoundHandler");
+            lSound._CountDown = new AudioClip[3];
+            lSound._GaloopPrefab = SoundPrefab("GallopSound");
+            lSound._IdleSoundPrefab = SoundPrefab("IdleSound");
 
             Add<AchievementHandler>("AchievementHandler");
             Add<DailyBonusHandler>("DailyBonusHandler");
@@ -204,6 +216,13 @@ namespace GameStart
                 Set(lPath, "_MaxHorseWavePointPosition", WaypointCount - 1);
                 Set(lPath, "_Particles", lParticles);
                 Set(lPath, "_HorseNumber", n - 1);
+            }
+
+            foreach (StartGateAnimation.GateType lSide in new[] { StartGateAnimation.GateType.Left, StartGateAnimation.GateType.Right })
+            {
+                StartGateAnimation lGate = Defaults(Object("StartGate" + lSide).AddComponent<StartGateAnimation>());
+                lGate._GateType = lSide;
+                lGate._GameStartGateSound = lSide == StartGateAnimation.GateType.Left;
             }
 
             GameObject lPopUpTemplate = Object("WonPopUp");
