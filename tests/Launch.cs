@@ -1,6 +1,7 @@
 // Test helper: each test starts as a new process would, from a fresh player on its own data
 // folder, with the game's static state (singletons, EventManager's events) back at its start.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using UnityStandIn;
@@ -10,6 +11,13 @@ using Xunit;
 
 public static class Launch
 {
+    // The game's static fields as a new process has them: value types at their first values,
+    // references (singletons, events) null.
+    private static Dictionary<FieldInfo, object> sInitial;
+
+    /// <summary>What the game printed since the launch (platform requests, opened URLs).</summary>
+    public static StringWriter Output { get; private set; }
+
     public static string NewDataFolder()
     {
         string lFolder = Path.Combine(Path.GetTempPath(), "horse-race-tests", Guid.NewGuid().ToString("N"));
@@ -31,6 +39,14 @@ public static class Launch
             Assert.True(GameStart.Host.Tap(lItem), "cannot tap " + lItem + "\n" + GameStart.Host.Screens());
     }
 
+    /// <summary>Taps Race on the bet slip and lets the race run to its end.</summary>
+    public static void Race()
+    {
+        Tap("Race");
+        GameStart.Host.Wait(60f);
+        Assert.NotNull(Screen<GameOverScreenManager>("GameOverScreen"));
+    }
+
     /// <summary>The active screen of that name, or null.</summary>
     public static T Screen<T>(string pName) where T : UnityEngine.Component
     {
@@ -42,14 +58,18 @@ public static class Launch
     public static void Fresh(string pDataFolder)
     {
         Player.Reset(pDataFolder);
-        foreach (Type lType in typeof(GameHandler).Assembly.GetTypes())
+        Output = new StringWriter();
+        Player.Output = Output;
+        if (sInitial == null)
         {
-            if (lType.IsGenericTypeDefinition)
-                continue;
-            foreach (FieldInfo lField in lType.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                if (!lField.IsLiteral && !lField.IsInitOnly)
-                    lField.SetValue(null, lField.FieldType.IsValueType ? Activator.CreateInstance(lField.FieldType) : null);
-            lType.TypeInitializer?.Invoke(null, null);
+            sInitial = new Dictionary<FieldInfo, object>();
+            foreach (Type lType in typeof(GameHandler).Assembly.GetTypes())
+                if (!lType.IsGenericTypeDefinition)
+                    foreach (FieldInfo lField in lType.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                        if (!lField.IsLiteral && !lField.IsInitOnly)
+                            sInitial[lField] = lField.FieldType.IsValueType ? lField.GetValue(null) : null;
         }
+        foreach (KeyValuePair<FieldInfo, object> lInitial in sInitial)
+            lInitial.Key.SetValue(null, lInitial.Value);
     }
 }
