@@ -60,6 +60,8 @@ namespace GameStart
             StoreScreenManager lStore = Screen<StoreScreenManager>(pMain, "StoreScreen", "_RemoveObject=RemoveAds", "_WatchVideo=WatchVideo",
                 "_WatchVideoAtRemoveAds=WatchVideo", "Pack1", "Pack2", "Pack3", "Pack4", "Pack5", "Pack6", "BackBtn");
             lStore._StoresBalance = new[] { 1000, 2500, 6000, 15000, 40000, 100000 };
+            Element(lStore.gameObject, "CoinValue", typeof(GameObject));
+            lStore._CoinEffect = CoinEffect();
             NoMoreCoins lNoCoins = Screen<NoMoreCoins>(pSub, "NoMoreCoins", "_CoinsMoneyValue#4", "Pack1", "Pack2", "Pack3", "Pack4",
                 "WatchAds", "CloseBtn");
             lNoCoins._StoresBalance = new[] { 1000, 2500, 6000, 15000 };
@@ -95,6 +97,16 @@ namespace GameStart
             foreach (ScreenManager lManager in new[] { pMain, pSub, pOtherSub })
                 foreach (GameObject lTemplate in lManager._Screens)
                     UnityStandIn.Player.MakePrefab(lTemplate);
+        }
+
+        /// <summary>The coins that fly to the balance after a purchase.</summary>
+        private static Transform CoinEffect()
+        {
+            GameObject lRoot = new GameObject("CoinEffect");
+            for (int i = 0; i < 5; i++)
+                ((GameObject)Element(lRoot, "Coin", typeof(GameObject))).AddComponent<RandomSZpeed>();
+            UnityStandIn.Player.MakePrefab(lRoot);
+            return lRoot.transform;
         }
 
         /// <summary>A pop-up prefab with its message.</summary>

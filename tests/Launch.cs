@@ -26,10 +26,10 @@ public static class Launch
     }
 
     /// <summary>A new launch of the game through the start, up to the main menu.</summary>
-    public static void Game(string pDataFolder, int pSeed = 1)
+    public static void Game(string pDataFolder, int pSeed = 1, eEXTERNAL_Build_Type pBuild = eEXTERNAL_Build_Type.Free)
     {
         Fresh(pDataFolder);
-        GameStart.Host.Start(pDataFolder, pSeed, false);
+        GameStart.Host.Start(pDataFolder, pSeed, false, pBuild);
     }
 
     /// <summary>Taps each item in turn; fails if one cannot be tapped.</summary>
