@@ -22,9 +22,29 @@ namespace GameStart
 
         public static void Register()
         {
-            Player.RegisterScene(0, () => new GameObject("Loading").AddComponent<LoadingScene>());
+            Player.RegisterScene(0, BuildLoader);
             Player.RegisterScene(1, BuildGame);
             Player.RegisterScene(2, BuildGame);
+        }
+
+        /// <summary>The loader: it moves on to the game scene by itself. The timetable object of the
+        /// online races lives here, kept across loads; the main menu's back button destroys it
+        /// before it loads this scene again.</summary>
+        private static void BuildLoader()
+        {
+            Object("Loading").AddComponent<LoadingScene>();
+            HorseDataOnlineManager lTimetable = Add<HorseDataOnlineManager>("HorseDataOnlineManager");
+            List<HorseAtrributes> lHorses = HorseData.Horses();
+            lTimetable._TrackData = Array(4, t => new TrackData
+            {
+                _RaceId = t + 1,
+                _NoOfPlayers = 20 + 7 * t,
+                _HorseSelected = Array(HorseCount, i => HorseData.Selected(lHorses[t * HorseCount + i]))
+            });
+            lTimetable.currentTimeInMin = new int[1];
+            foreach (string lField in new[] { "GameStartTimeInMin", "_GameStartTimeInterval", "_TimeMin", "_TimeSec", "_TimeSorted", "_TimeOnDevice", "_TrackPosition" })
+                Set(lTimetable, lField, new int[4]);
+            lTimetable._Time = new float[4];
         }
 
         private static GameObject Object(string pName, Transform pParent = null)

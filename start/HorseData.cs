@@ -37,5 +37,17 @@ namespace GameStart
             }
             return lHorses;
         }
+    
+        /// <summary>A horse as the online track data holds it.</summary>
+        public static HorseSelected Selected(HorseAtrributes pHorse)
+        {
+            return new HorseSelected
+            {
+                _Name = pHorse._Name, _HorseId = pHorse._HorseId, _Age = pHorse._Age, _Sex = pHorse._Sex, _Weight = pHorse._Weight,
+                _Odds = (int)pHorse._Odds, _stamina = pHorse._Stamina, _TopSpeed = pHorse._TopSpeed, _Jockey = pHorse._Jockey,
+                _Trainer = pHorse._Trainer, _Owner = pHorse._Owner, _Start = pHorse._Starts, _First = pHorse._Firsts,
+                _PreviousResult = pHorse._PreviousResult, _Speed = new float[0], _SpeedShorted = new float[0]
+            };
+        }
     }
 }

@@ -30,6 +30,8 @@ public static class Launch
     {
         Fresh(pDataFolder);
         GameStart.Host.Start(pDataFolder, pSeed, false, pBuild);
+        // On a new data folder the timetable object reads a bet file that only a race writes.
+        Assert.All(GameStart.Host.NewErrors(), e => Assert.StartsWith("HorseDataOnlineManager.OnApplicationPause", e));
     }
 
     /// <summary>Taps each item in turn; fails if one cannot be tapped.</summary>
