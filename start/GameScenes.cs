@@ -20,6 +20,10 @@ namespace GameStart
         public const float TrackRadius = 300f;
         private const int SpeedSteps = 80;
 
+        /// <summary>Minutes between two races of a track in the online mode (the timetable's
+        /// _RaceStartInterval).</summary>
+        public static int RaceInterval = 12;
+
         public static void Register()
         {
             Player.RegisterScene(0, BuildLoader);
@@ -45,6 +49,7 @@ namespace GameStart
             foreach (string lField in new[] { "GameStartTimeInMin", "_GameStartTimeInterval", "_TimeMin", "_TimeSec", "_TimeSorted", "_TimeOnDevice", "_TrackPosition" })
                 Set(lTimetable, lField, new int[4]);
             lTimetable._Time = new float[4];
+            Set(lTimetable, "_RaceStartInterval", RaceInterval);
         }
 
         private static GameObject Object(string pName, Transform pParent = null)
@@ -196,7 +201,23 @@ namespace GameStart
             lRaceSpeeds._GameStartDisableObject = Object("RaceDisable");
 
             lGame._Horse = Race(lAI, lAIRandom);
-            GameScreens.Build(lMain, lSub, lOtherSub);
+            if (OnlineGameHandler._eGameStateMode == OnlineGameHandler.GameStateMode.Offline)
+            {
+                GameScreens.Build(lMain, lSub, lOtherSub);
+                return;
+            }
+            // Online: the horses come from the timetable's track data, the race speeds are set in
+            // advance (the online countdown makes none), and the online balance is filled.
+            lData._OnlineBankBalance = 1000;
+            lHorses._SelectedHorse = List(HorseCount, i => Defaults(new HorseAtrributes { _PreviousResult = new int[5] }));
+            lHorses._TrackData = new TrackData[4];
+            lHorses._HorseSelected = new HorseSelected[HorseCount];
+            foreach (Probability.AIDetails lDetails in lProbability._AIDetails)
+                lDetails._Ods = 4f;
+            foreach (AIData lData8 in lAI._AIData)
+                lData8._AISpeedNew = Array(SpeedSteps, k => (float)UnityEngine.Random.Range(50, 62));
+            Add<DaillyBonusHandler>("DaillyBonusHandler");
+            GameScreens.BuildOnline(lMain, lSub, lOtherSub);
         }
 
         /// <summary>The track: waypoints on a circle, the eight horses at the start, and the

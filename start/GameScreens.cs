@@ -94,7 +94,81 @@ namespace GameStart
             lLiveBets._VeiwResult[6].SetActive(false);
             Screen<GameStatsManagerOnline>(pMain, "GameStatsScreen", "HomeBtn");
 
-            foreach (ScreenManager lManager in new[] { pMain, pSub, pOtherSub })
+            Prefabs(pMain, pSub, pOtherSub);
+        }
+
+        /// <summary>The online mode's screens, under the same names.</summary>
+        public static void BuildOnline(ScreenManager pMain, ScreenManager pSub, ScreenManager pOtherSub)
+        {
+            Screen<MainMenuScreenManagerOnline>(pMain, "MainMenu", "AddCoin", "PlayerBtn", "Help", "Settings", "LederBoard", "ActiveBets");
+            TrackSelectionScreenManagerOnline lTracks = Screen<TrackSelectionScreenManagerOnline>(pSub, "TrackSelectionScreen",
+                "_Track#4=Track#", "_TrackTime#4", "_NoOfUsers#4", "_TrackPosition#0");
+            lTracks._TimeText = new string[4];
+            for (int i = 0; i < 4; i++)
+            {
+                lTracks._Track[i].position = new Vector3(0.5f, 0.8f - 0.2f * i, 0f);
+                lTracks._Track[i].GetComponent<MenuItemEntryAnim>()._EndPos = lTracks._Track[i].position;
+                lTracks._TrackTime[i].transform.parent = lTracks._Track[i];
+                lTracks._NoOfUsers[i].transform.parent = lTracks._Track[i];
+            }
+            lTracks._TrackPosition = new Vector3[4];
+            Screen<EmptyScreenManagerOnline>(pSub, "EmptyScreen");
+            Screen<EmptyScreenManagerOnline>(pOtherSub, "EmptyScreen");
+
+            Screen<DailyRaceFormScreenManagerOnline>(pMain, "DailyRaceForm", "BackBtn", "PlayerDetails", "Race", "_Button#0");
+            Screen<HorceSelectionScreenManagerOnline>(pSub, "HorseSelectionScreen", "_HorseBtn#8=Horse#Bg",
+                "Info1", "Info2", "Info3", "Info4", "Info5", "Info6", "Info7", "Info8")._MinButtonPressValue = 1f;
+            Screen<HorseDetailsScreenManagerOnline>(pMain, "HorseDetails", "_HorseNextBtn=NextHorseBtn", "_HorsePrevBtn=PrevHorseBtn", "BackBtn");
+            Screen<BetScreenManagerOnline>(pMain, "BetScreen", "_PreVBetBtn=PrevBetBtn", "_NextBetBtn=NextBetBtn",
+                "_ChangeBtn#4=Change#Btn", "_HorseDetails#4", "_HorseDetailsButton#4=Details#Btn", "_HorseDetailsButtonText#4",
+                "_PriceValueText#6", "_BetBtn=BetBtn", "_ContinueBtn=ContinueButton", "_EnableButton#7=#Mode",
+                "_DisableButton#7", "_TickBoxes=TickBg", "Price1Bg", "Price2Bg", "Price3Bg", "Price4Bg", "Price5Bg", "Price6Bg",
+                "BackBtn", "ClearBtn", "RaceFormBtm")._HorseNoCount = new int[4];
+            Screen<TrackDataScreenManagerOnline>(pMain, "TrackData", "_RaceButton=Race", "AddCoin", "BetBtn", "ClearBtn",
+                "DailyRaceFormBtn", "HomeBtn", "Horses", "Next", "Pre");
+            TotalBetScreenManagerOnline lSlip = Screen<TotalBetScreenManagerOnline>(pSub, "TotalBetScreen", "_BetsDetails#20", "_DeleteBetBtn#20=Bet#");
+            lSlip.cameraObject.AddComponent<Camera>();
+            Screen<OnlineRaceStartInformation>(pMain, "OnlineGameStartInformation", "HOME", "PLACE MORE BETS");
+            Screen<OnlineRaceStartInformation>(pSub, "OnlineGame10SecStartInformation");
+            Screen<NoMoreCoinsOnline>(pSub, "NoMoreCoins", "Yes", "No");
+            Screen<NoMoreBetsOnline>(pSub, "NoMoreBets", "Yes", "No");
+
+            Screen<CountDownOnline>(pMain, "3CountDown")._PageName = "2CountDown";
+            Screen<CountDownOnline>(pMain, "2CountDown")._PageName = "1CountDown";
+            Screen<CountDownOnline>(pMain, "1CountDown")._PageName = "GamePlayScreen";
+            Screen<GamePlayScreenManagerOnline>(pMain, "GamePlayScreen", "Pause");
+            Screen<ResumeManagerOnline>(pMain, "PauseScreen", "Resume", "Leave");
+            GameOverScreenManagerOnline lGameOver = Screen<GameOverScreenManagerOnline>(pMain, "GameOverScreen", "_UnPressImage#3",
+                "_PressImage#3", "Stats", "RaceResult", "YourBet", "HomeBtn");
+            Group(lGameOver, "_StatsData", "_Banktext", "_WinText", "_BetText", "_LossText", "_WonText", "_WonImage", "_LossImage");
+            Group(lGameOver, "_RaceResultData", "_HorseName", "_HorsePosition", "_Odds", "_WinResult");
+            Screen<GameOverScrollManagerOnline>(pSub, "GameOverScroll", "_TotalBets#20", "_BetAmount#20", "_BetType#20",
+                "_HorseName#20", "_Won#20", "_Lost#20");
+            Screen<LoadingManager>(pMain, "Loading Screen");
+
+            Screen<StoreScreenManagerOnline>(pMain, "StoreScreen", "Pack1", "Pack2", "Pack3", "Pack4", "Pack5", "Pack6", "BackBtn")
+                ._StoresBalance = new[] { 1000, 2500, 6000, 15000, 40000, 100000 };
+            Screen<SettingsScreenManagerOnline>(pMain, "SettingScreen", "BackBtn", "on", "off", "GallopMusic", "GraphicsSetting",
+                "PushNotificationSettings", "ActivityMsgSettings", "VibrationSettings");
+            Screen<HelpScreenManagerOnline>(pMain, "HelpScreen", "BackBtn");
+            Screen<InformationPage>(pSub, "InformationPage");
+            Screen<PlayerProfileScreenmanagerOnline>(pMain, "PlayerProfile", "BackBtn");
+            Screen<PlayerDetailsScreenManagerOnline>(pSub, "PlayerDetals");
+            Screen<HistoryDetailsManagerOnline>(pOtherSub, "HistoryDetailsScreen", "_TrackNo#10", "_AmountBet#10", "_Win#10",
+                "_Loss#10", "_RemainingBalance#10");
+            Screen<DailyBonusScreenManagerOnline>(pMain, "DailyBonusScreen", "Collect", "HomeBtn");
+            LiveBetsManager lLiveBets = Screen<LiveBetsManager>(pMain, "LiveBetsManager", "_VeiwResult#7=Details#Btn", "BackBtn");
+            lLiveBets._VeiwResult[5].SetActive(false);
+            lLiveBets._VeiwResult[6].SetActive(false);
+            Screen<GameStatsManagerOnline>(pMain, "GameStatsScreen", "HomeBtn");
+            Screen<BoxInformationPage>(pOtherSub, "BoxInformationPage", "CrossBtn");
+
+            Prefabs(pMain, pSub, pOtherSub);
+        }
+
+        private static void Prefabs(params ScreenManager[] pManagers)
+        {
+            foreach (ScreenManager lManager in pManagers)
                 foreach (GameObject lTemplate in lManager._Screens)
                     UnityStandIn.Player.MakePrefab(lTemplate);
         }

@@ -62,7 +62,7 @@ namespace GameStart
                     continue;
                 StringBuilder lScreenText = new StringBuilder();
                 List<string> lItems = new List<string>();
-                Walk(lScreen.transform, lScreen, lScreenText, lItems);
+                Walk(lScreen.transform, "", lScreenText, lItems);
                 if (lItems.Count > 0)
                     lScreenText.AppendLine("  tap: " + string.Join(" | ", lItems));
                 if (lScreenText.Length > 0)
@@ -71,9 +71,10 @@ namespace GameStart
             return lText.ToString();
         }
 
-        private static void Walk(Transform pParent, GUIItemsManager pScreen, StringBuilder pText, List<string> pItems)
+        private static void Walk(Transform pParent, string pPrefix, StringBuilder pText, List<string> pItems)
         {
-            foreach (Transform lChild in pParent)
+            // Top to bottom, as the screen shows them.
+            foreach (Transform lChild in pParent.Cast<Transform>().OrderByDescending(t => t.position.y))
             {
                 if (!lChild.gameObject.activeInHierarchy || lChild.GetComponent<GUIItemsManager>() != null)
                     continue;
@@ -81,11 +82,11 @@ namespace GameStart
                 TextMesh lMesh = lChild.GetComponent<TextMesh>();
                 string lValue = lLabel != null ? lLabel.text : lMesh != null ? lMesh.text : "";
                 if (!string.IsNullOrEmpty(lValue))
-                    Line(pText, lChild.name, lValue.Replace("\n", " / "));
+                    Line(pText, pPrefix + lChild.name, lValue.Replace("\n", " / "));
                 GUIItem lItem = lChild.GetComponent<GUIItem>();
                 if (lItem != null && lItem.IsTappable())
                     pItems.Add(lChild.name);
-                Walk(lChild, pScreen, pText, pItems);
+                Walk(lChild, lItem != null ? lChild.name + " " : pPrefix, pText, pItems);
             }
         }
 

@@ -1,5 +1,5 @@
 // The start: plays the Unity player's part for the game on the console.
-//   dotnet run --project start [-- [--data DIR] [--seed N] [--build TYPE] [online]]
+//   dotnet run --project start [-- [--data DIR] [--seed N] [--build TYPE] [--race-interval MIN] [online]]
 // Commands, one a line: tap NAME, back, wait SECONDS, quit. After each, every active screen is
 // printed with its texts and the items that can be tapped.
 using System;
@@ -24,9 +24,10 @@ namespace GameStart
                     case "--data": lData = pArgs[++i]; break;
                     case "--seed": lSeed = int.Parse(pArgs[++i]); break;
                     case "--build": lBuild = Enum.Parse<eEXTERNAL_Build_Type>(pArgs[++i]); break;
+                    case "--race-interval": GameScenes.RaceInterval = int.Parse(pArgs[++i]); break;
                     case "online": lOnline = true; break;
                     default:
-                        Console.Error.WriteLine("usage: start [--data DIR] [--seed N] [--build TYPE] [online]");
+                        Console.Error.WriteLine("usage: start [--data DIR] [--seed N] [--build TYPE] [--race-interval MIN] [online]");
                         return 2;
                 }
             }
@@ -68,7 +69,7 @@ namespace GameStart
         {
             foreach (string lError in Host.NewErrors())
                 Console.WriteLine("error: " + lError.Split('\n')[0]);
-            Console.WriteLine("--- balance " + (DataHandler.instance != null ? DataHandler.instance._BankBalance.ToString() : "-") + ", time " + UnityEngine.Time.time.ToString("F1"));
+            Console.WriteLine("--- time " + UnityEngine.Time.time.ToString("F1"));
             Console.Write(Host.Screens());
         }
     }

@@ -26,10 +26,12 @@ public static class Launch
     }
 
     /// <summary>A new launch of the game through the start, up to the main menu.</summary>
-    public static void Game(string pDataFolder, int pSeed = 1, eEXTERNAL_Build_Type pBuild = eEXTERNAL_Build_Type.Free)
+    public static void Game(string pDataFolder, int pSeed = 1, eEXTERNAL_Build_Type pBuild = eEXTERNAL_Build_Type.Free,
+        bool pOnline = false, int pRaceInterval = 12)
     {
         Fresh(pDataFolder);
-        GameStart.Host.Start(pDataFolder, pSeed, false, pBuild);
+        GameStart.GameScenes.RaceInterval = pRaceInterval;
+        GameStart.Host.Start(pDataFolder, pSeed, pOnline, pBuild);
         // On a new data folder the timetable object reads a bet file that only a race writes.
         Assert.All(GameStart.Host.NewErrors(), e => Assert.StartsWith("HorseDataOnlineManager.OnApplicationPause", e));
     }

@@ -1,0 +1,48 @@
+using System.Linq;
+using GameStart;
+using UnityEngine;
+using Xunit;
+
+public class OnlineTests
+{
+    [Fact]
+    public void TrackSelectionShowsEachTracksTimeToItsRaceSoonestFirst()
+    {
+        Launch.Game(Launch.NewDataFolder(), 1, eEXTERNAL_Build_Type.Free, true);
+        // A first launch shows the online daily bonus first.
+        Host.Wait(2f);
+        Launch.Tap("HomeBtn");
+        TrackSelectionScreenManagerOnline lTracks = Launch.Screen<TrackSelectionScreenManagerOnline>("TrackSelectionScreen");
+        float[] lTimes = HorseDataOnlineManager.instance._Time;
+        for (int i = 0; i < 4; i++)
+            Assert.Equal(((int)lTimes[i] / 60).ToString("00") + ":" + ((int)lTimes[i] % 60).ToString("00"), lTracks._TrackTime[i].text);
+        int[] lShown = Enumerable.Range(0, 4).OrderByDescending(i => lTracks._Track[i].position.y).ToArray();
+        Assert.Equal(Enumerable.Range(0, 4).OrderBy(i => (int)lTimes[i]).ToArray(), lShown);
+    }
+
+    [Fact]
+    public void ABetOnATimetabledRaceIsSettledWhenTheTrackTimeRunsOut()
+    {
+        Launch.Game(Launch.NewDataFolder(), 1, eEXTERNAL_Build_Type.Free, true, 4);
+        Host.Wait(2f);
+        Launch.Tap("HomeBtn");
+        int lTrack = Enumerable.Range(0, 4).OrderBy(i => HorseDataOnlineManager.instance._Time[i]).Last() + 1;
+        Launch.Tap("Track" + lTrack, "Horse3Bg", "Race", "Price1Bg", "BetBtn", "Race", "HOME");
+        Assert.NotNull(Launch.Screen<MainMenuScreenManagerOnline>("MainMenu"));
+        PlayerBet lBet = BetManager.instance._PlayerBets.Single();
+
+        bool lNotice = false;
+        for (int s = 0; s < 300 && Launch.Screen<GameOverScreenManagerOnline>("GameOverScreen") == null; s++)
+        {
+            Host.Wait(1f);
+            lNotice |= Launch.Screen<OnlineRaceStartInformation>("OnlineGame10SecStartInformation") != null;
+        }
+        Assert.True(lNotice);
+        Assert.NotNull(Launch.Screen<GameOverScreenManagerOnline>("GameOverScreen"));
+        int[] lOrder = HorsePositionManager.instance._AiPosition;
+        Assert.Equal(Enumerable.Range(1, 8), lOrder.OrderBy(n => n));
+        Assert.Equal(lOrder[0] == 3, lBet._Won > 0);
+        Assert.Equal(lOrder[0] == 3 ? 0 : 10, lBet._Loss);
+        Assert.Empty(Host.NewErrors());
+    }
+}
