@@ -7,7 +7,7 @@ using UnityEngine;
 public class GUIItem : MonoBehaviour
 {
     /// <summary>The screen or pop-up this item belongs to.</summary>
-    public GUIItemsManager Owner()
+    private GUIItemsManager Owner()
     {
         for (Transform t = transform.parent; t != null; t = t.parent)
         {

@@ -22,8 +22,6 @@ public class ScreenManager : MonoBehaviour
 
     public bool InputEnabled { get { return mInputEnabled; } }
 
-    public GUIItemsManager CurrentScreen { get { return mCurrentScreen; } }
-
     public void LoadScreen(string pScreenName)
     {
         if (string.IsNullOrEmpty(pScreenName))

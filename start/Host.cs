@@ -32,18 +32,25 @@ namespace GameStart
             Player.Wait(pSeconds, FrameTime);
         }
 
-        /// <summary>Taps the newest item of that name that takes a tap now; false if none does.</summary>
+        /// <summary>Taps the newest item of that name that takes a tap now; false if none does.
+        /// Where the item is switched off, its disabled twin in the same place ("Race Disable",
+        /// "BetBtnDisable") takes the tap, as a finger on that place would.</summary>
         public static bool Tap(string pName)
         {
-            GUIItem lItem = Player.LiveObjects()
-                .Where(o => o.name == pName && o.activeInHierarchy)
-                .Select(o => o.GetComponent<GUIItem>())
-                .LastOrDefault(i => i != null && i.IsTappable());
-            if (lItem == null)
-                return false;
-            Player.Click(lItem.gameObject);
-            Wait(0.5f);
-            return true;
+            foreach (string lName in new[] { pName, pName + " Disable", pName + "Disable" })
+            {
+                GUIItem lItem = Player.LiveObjects()
+                    .Where(o => o.name == lName && o.activeInHierarchy)
+                    .Select(o => o.GetComponent<GUIItem>())
+                    .LastOrDefault(i => i != null && i.IsTappable());
+                if (lItem != null)
+                {
+                    Player.Click(lItem.gameObject);
+                    Wait(0.5f);
+                    return true;
+                }
+            }
+            return false;
         }
 
         public static void Back()

@@ -31,7 +31,7 @@ public class BetTests
     public void ExoticTypesTakeTheirHorsesAndTheBoxMultipliesTheStake()
     {
         Launch.Game(Launch.NewDataFolder());
-        Launch.Tap("Track1", "Horse1Bg", "Race", "BetBtnDisable");
+        Launch.Tap("Track1", "Horse1Bg", "Race", "BetBtn");
         Assert.NotNull(Object.FindObjectOfType<PopUpManager>());
         Launch.Tap("6Mode");
         Launch.Tap("Change3Btn");

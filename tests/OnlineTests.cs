@@ -12,6 +12,7 @@ public class OnlineTests
         // A first launch shows the online daily bonus first.
         Host.Wait(2f);
         Launch.Tap("HomeBtn");
+        Host.Wait(1f);
         TrackSelectionScreenManagerOnline lTracks = Launch.Screen<TrackSelectionScreenManagerOnline>("TrackSelectionScreen");
         float[] lTimes = HorseDataOnlineManager.instance._Time;
         for (int i = 0; i < 4; i++)

@@ -11,7 +11,10 @@ public class RaceTests
         string lFolder = Launch.NewDataFolder();
         Launch.Game(lFolder);
         Assert.Equal(1000, DataHandler.instance._BankBalance);
-        Launch.Tap("Track1", "Horse1Bg", "Race", "Price2Bg", "BetBtn");
+        Launch.Tap("Track1", "Race");
+        Assert.NotNull(Object.FindObjectOfType<SelectHorsePopup>());
+        Assert.Null(Launch.Screen<BetScreenManager>("BetScreen"));
+        Launch.Tap("Horse1Bg", "Race", "Price2Bg", "BetBtn");
         Assert.Equal(950, DataHandler.instance._BankBalance);
         PlayerBet lBet = BetManager.instance._PlayerBets.Single();
         Assert.Equal("WIN", lBet._BetType);

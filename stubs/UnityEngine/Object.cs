@@ -98,11 +98,6 @@ namespace UnityEngine
         {
             return base.GetHashCode();
         }
-
-        public override string ToString()
-        {
-            return name + " (" + GetType().Name + ")";
-        }
     }
 
     public sealed class GameObject : Object
@@ -131,8 +126,6 @@ namespace UnityEngine
         public Transform transform { get { return mTransform; } }
 
         public GameObject gameObject { get { return this; } }
-
-        public bool activeSelf { get { return mActiveSelf; } }
 
         public bool activeInHierarchy
         {
