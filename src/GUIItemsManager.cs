@@ -27,6 +27,8 @@ public class GUIItemsManager : MonoBehaviour
     /// <summary>Viewport units per second that an item moves at while it enters or leaves.</summary>
     private const float ItemSpeed = 4f;
 
+    private float mLastStep = -1f;
+
     public void Init()
     {
         meState = eGUI_ITEMS_MANAGER_STATE.Entering;
@@ -50,7 +52,7 @@ public class GUIItemsManager : MonoBehaviour
     }
 
     /// <summary>True while a tap on this screen's items reaches OnSelectedEvent.</summary>
-    public bool TakesInput()
+    internal bool TakesInput()
     {
         return meState != eGUI_ITEMS_MANAGER_STATE.Exiting && (_screenManager == null || _screenManager.InputEnabled);
     }
@@ -89,8 +91,6 @@ public class GUIItemsManager : MonoBehaviour
         OnExitAnimationCompleted();
         Destroy(gameObject);
     }
-
-    private float mLastStep = -1f;
 
     // One step of every item toward its end; true once all are there.
     private bool MoveItems(List<(Transform, Vector3)> pItems)
