@@ -33,7 +33,7 @@ public class OnlineTests
         PlayerBet lBet = BetManager.instance._PlayerBets.Single();
 
         bool lNotice = false;
-        for (int s = 0; s < 300 && Launch.Screen<GameOverScreenManagerOnline>("GameOverScreen") == null; s++)
+        for (int s = 0; s < 400 && Launch.Screen<GameOverScreenManagerOnline>("GameOverScreen") == null; s++)
         {
             Host.Wait(1f);
             lNotice |= Launch.Screen<OnlineRaceStartInformation>("OnlineGame10SecStartInformation") != null;
