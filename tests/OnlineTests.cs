@@ -12,7 +12,10 @@ public class OnlineTests
         // A first launch shows the online daily bonus first.
         Host.Wait(2f);
         Launch.Tap("HomeBtn");
+        // The tracks move to their places at one unit a second, also after a race time restarts.
         Host.Wait(1f);
+        if (HorseDataOnlineManager.instance._Time.Max() > 12 * 60 - 2)
+            Host.Wait(2f);
         TrackSelectionScreenManagerOnline lTracks = Launch.Screen<TrackSelectionScreenManagerOnline>("TrackSelectionScreen");
         float[] lTimes = HorseDataOnlineManager.instance._Time;
         for (int i = 0; i < 4; i++)
