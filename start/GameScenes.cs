@@ -214,8 +214,8 @@ namespace GameStart
             lHorses._HorseSelected = new HorseSelected[HorseCount];
             foreach (Probability.AIDetails lDetails in lProbability._AIDetails)
                 lDetails._Ods = 4f;
-            foreach (AIData lData8 in lAI._AIData)
-                lData8._AISpeedNew = Array(SpeedSteps, k => (float)UnityEngine.Random.Range(50, 62));
+            foreach (AIData lAIData in lAI._AIData)
+                lAIData._AISpeedNew = Array(SpeedSteps, k => (float)UnityEngine.Random.Range(50, 62));
             Add<DaillyBonusHandler>("DaillyBonusHandler");
             GameScreens.BuildOnline(lMain, lSub, lOtherSub);
         }

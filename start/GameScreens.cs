@@ -10,8 +10,6 @@ namespace GameStart
     {
         public static void Build(ScreenManager pMain, ScreenManager pSub, ScreenManager pOtherSub)
         {
-            Transform lPopUps = GameObject.Find("PopUpManager").transform;
-
             Screen<MainMenuScreenManager>(pMain, "MainMenu", "_RemoveObject=RemoveAds", "_leaderBtn=LeatherBoard",
                 "_AchiveBtn=Achei", "AddCoins=AddCoin", "settingsButton=Settings", "HelpButton=Help", "playerBtn=PlayerBtn",
                 "CoinsBar=CoinsBar", "mg_GiftTexture=Gift", "ActiveBets", "Credit Page", "BackBtn");
@@ -34,16 +32,13 @@ namespace GameStart
             lBet._HIghLightEffect = lBet.gameObject.AddComponent<HIghLightEffect>();
             lBet._HIghLightEffect._ImageEffect = Array(6, i => (GameObject)Element(lBet.gameObject, "_ImageEffect[" + i + "]", typeof(GameObject)));
             lBet._SelectOneBetsPopUp = PopUp<PopUpManager>("SelectOneBetsPopUp", "Select a stake first");
-            Screen<BoxInformationPage>(pOtherSub, "BoxInformationPage", "CrossBtn");
 
             Screen<TrackDataScreenManager>(pMain, "TrackData", "_RaceButton=Race", "AddCoin=AddCoin",
                 "CoinsBar=CoinsBar", "BetBtn", "ClearBtn", "DailyRaceFormBtn", "HomeBtn", "Horses", "Next", "Pre");
             TotalBetScreenManager lSlip = Screen<TotalBetScreenManager>(pSub, "TotalBetScreen", "_BetsDetails#20", "_DeleteBetBtn#20=Bet#");
             lSlip.cameraObject.AddComponent<Camera>();
 
-            Screen<CountDown>(pMain, "3CountDown")._PageName = "2CountDown";
-            Screen<CountDown>(pMain, "2CountDown")._PageName = "1CountDown";
-            Screen<CountDown>(pMain, "1CountDown")._PageName = "GamePlayScreen";
+            CountDowns<CountDown>(pMain);
             Screen<GamePlayPossibleWin>(pMain, "GamePlayScreen", "mg_LeftButton=Arrow Left", "mg_RightButton=Arrow Right",
                 "_BetsDetails#20", "Pause");
             Screen<ResumeManager>(pMain, "PauseScreen", "Resume", "Leave", "on", "off");
@@ -54,7 +49,6 @@ namespace GameStart
             Group(lGameOver, "_RaceResultData", "_HorseName", "_HorsePosition", "_Odds", "_WinResult");
             Screen<GameOverScrollManager>(pSub, "GameOverScroll", "_TotalBets#20", "_BetAmount#20", "_BetType#20", "_HorseName#20",
                 "_Won#20", "_Lost#20");
-            Screen<LoadingManager>(pMain, "Loading Screen");
 
             Screen<HorseDetailsScreenManager>(pMain, "HorseDetails", "_HorseNextBtn=NextHorseBtn", "_HorsePrevBtn=PrevHorseBtn", "BackBtn");
             StoreScreenManager lStore = Screen<StoreScreenManager>(pMain, "StoreScreen", "_RemoveObject=RemoveAds", "_WatchVideo=WatchVideo",
@@ -75,7 +69,6 @@ namespace GameStart
             Screen<SettingsScreenManager>(pMain, "SettingScreenForAndroidAlphanso",
                 System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(lSettings, new[] { "_OptOutOn=OptOutOn", "_OptOutoff=OptOutOff" })));
             Screen<HelpSCreenManager>(pMain, "HelpScreen", "BackBtn");
-            Screen<InformationPage>(pSub, "InformationPage");
             CreditPage lCredits = Screen<CreditPage>(pMain, "CreditPage", "BackBtn", "Exit");
             CreditPagePack.GuiSiftManager lScroll = lCredits.gameObject.AddComponent<CreditPagePack.GuiSiftManager>();
             lScroll._GuiElement = ((GUIText)Element(lCredits.gameObject, "Credits", typeof(GUIText))).transform;
@@ -89,12 +82,8 @@ namespace GameStart
             Screen<PlayerDetailsScreenManager>(pSub, "PlayerDetals");
             Screen<HistoryDetailsManager>(pOtherSub, "HistoryDetailsScreen", "_TrackNo#10", "_AmountBet#10", "_Win#10", "_Loss#10",
                 "_RemainingBalance#10");
-            LiveBetsManager lLiveBets = Screen<LiveBetsManager>(pMain, "LiveBetsManager", "_VeiwResult#7=Details#Btn", "BackBtn");
-            lLiveBets._VeiwResult[5].SetActive(false);
-            lLiveBets._VeiwResult[6].SetActive(false);
-            Screen<GameStatsManagerOnline>(pMain, "GameStatsScreen", "HomeBtn");
 
-            Prefabs(pMain, pSub, pOtherSub);
+            Shared(pMain, pSub, pOtherSub);
         }
 
         /// <summary>The online mode's screens, under the same names.</summary>
@@ -133,9 +122,7 @@ namespace GameStart
             Screen<NoMoreCoinsOnline>(pSub, "NoMoreCoins", "Yes", "No");
             Screen<NoMoreBetsOnline>(pSub, "NoMoreBets", "Yes", "No");
 
-            Screen<CountDownOnline>(pMain, "3CountDown")._PageName = "2CountDown";
-            Screen<CountDownOnline>(pMain, "2CountDown")._PageName = "1CountDown";
-            Screen<CountDownOnline>(pMain, "1CountDown")._PageName = "GamePlayScreen";
+            CountDowns<CountDownOnline>(pMain);
             Screen<GamePlayScreenManagerOnline>(pMain, "GamePlayScreen", "Pause");
             Screen<ResumeManagerOnline>(pMain, "PauseScreen", "Resume", "Leave");
             GameOverScreenManagerOnline lGameOver = Screen<GameOverScreenManagerOnline>(pMain, "GameOverScreen", "_UnPressImage#3",
@@ -144,31 +131,42 @@ namespace GameStart
             Group(lGameOver, "_RaceResultData", "_HorseName", "_HorsePosition", "_Odds", "_WinResult");
             Screen<GameOverScrollManagerOnline>(pSub, "GameOverScroll", "_TotalBets#20", "_BetAmount#20", "_BetType#20",
                 "_HorseName#20", "_Won#20", "_Lost#20");
-            Screen<LoadingManager>(pMain, "Loading Screen");
 
             Screen<StoreScreenManagerOnline>(pMain, "StoreScreen", "Pack1", "Pack2", "Pack3", "Pack4", "Pack5", "Pack6", "BackBtn")
                 ._StoresBalance = new[] { 1000, 2500, 6000, 15000, 40000, 100000 };
             Screen<SettingsScreenManagerOnline>(pMain, "SettingScreen", "BackBtn", "on", "off", "GallopMusic", "GraphicsSetting",
                 "PushNotificationSettings", "ActivityMsgSettings", "VibrationSettings");
             Screen<HelpScreenManagerOnline>(pMain, "HelpScreen", "BackBtn");
-            Screen<InformationPage>(pSub, "InformationPage");
             Screen<PlayerProfileScreenmanagerOnline>(pMain, "PlayerProfile", "BackBtn");
             Screen<PlayerDetailsScreenManagerOnline>(pSub, "PlayerDetals");
             Screen<HistoryDetailsManagerOnline>(pOtherSub, "HistoryDetailsScreen", "_TrackNo#10", "_AmountBet#10", "_Win#10",
                 "_Loss#10", "_RemainingBalance#10");
             Screen<DailyBonusScreenManagerOnline>(pMain, "DailyBonusScreen", "Collect", "HomeBtn");
+
+            Shared(pMain, pSub, pOtherSub);
+        }
+
+        /// <summary>The countdown screens, each naming the next; the last leads to the race.</summary>
+        private static void CountDowns<T>(ScreenManager pMain) where T : GUIItemsManager
+        {
+            Set(Screen<T>(pMain, "3CountDown"), "_PageName", "2CountDown");
+            Set(Screen<T>(pMain, "2CountDown"), "_PageName", "1CountDown");
+            Set(Screen<T>(pMain, "1CountDown"), "_PageName", "GamePlayScreen");
+        }
+
+        /// <summary>The screens both modes have with the same class; then every template becomes a
+        /// prefab.</summary>
+        private static void Shared(ScreenManager pMain, ScreenManager pSub, ScreenManager pOtherSub)
+        {
+            Screen<LoadingManager>(pMain, "Loading Screen");
+            Screen<InformationPage>(pSub, "InformationPage");
             LiveBetsManager lLiveBets = Screen<LiveBetsManager>(pMain, "LiveBetsManager", "_VeiwResult#7=Details#Btn", "BackBtn");
             lLiveBets._VeiwResult[5].SetActive(false);
             lLiveBets._VeiwResult[6].SetActive(false);
             Screen<GameStatsManagerOnline>(pMain, "GameStatsScreen", "HomeBtn");
             Screen<BoxInformationPage>(pOtherSub, "BoxInformationPage", "CrossBtn");
 
-            Prefabs(pMain, pSub, pOtherSub);
-        }
-
-        private static void Prefabs(params ScreenManager[] pManagers)
-        {
-            foreach (ScreenManager lManager in pManagers)
+            foreach (ScreenManager lManager in new[] { pMain, pSub, pOtherSub })
                 foreach (GameObject lTemplate in lManager._Screens)
                     UnityStandIn.Player.MakePrefab(lTemplate);
         }

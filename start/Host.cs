@@ -67,18 +67,21 @@ namespace GameStart
             {
                 if (lScreen.meState == eGUI_ITEMS_MANAGER_STATE.Exiting)
                     continue;
-                StringBuilder lScreenText = new StringBuilder();
+                List<string> lLines = new List<string>();
                 List<string> lItems = new List<string>();
-                Walk(lScreen.transform, "", lScreenText, lItems);
+                Walk(lScreen.transform, "", lLines, lItems);
                 if (lItems.Count > 0)
-                    lScreenText.AppendLine("  tap: " + string.Join(" | ", lItems));
-                if (lScreenText.Length > 0)
-                    lText.Append("[" + lScreen.name + "]" + Environment.NewLine + lScreenText);
+                    lLines.Add("  tap: " + string.Join(" | ", lItems));
+                if (lLines.Count > 0)
+                {
+                    lText.AppendLine("[" + lScreen.name + "]");
+                    lLines.ForEach(l => lText.AppendLine(l));
+                }
             }
             return lText.ToString();
         }
 
-        private static void Walk(Transform pParent, string pPrefix, StringBuilder pText, List<string> pItems)
+        private static void Walk(Transform pParent, string pPrefix, List<string> pLines, List<string> pItems)
         {
             // Top to bottom, as the screen shows them.
             foreach (Transform lChild in pParent.Cast<Transform>().OrderByDescending(t => t.position.y))
@@ -89,33 +92,23 @@ namespace GameStart
                 TextMesh lMesh = lChild.GetComponent<TextMesh>();
                 string lValue = lLabel != null ? lLabel.text : lMesh != null ? lMesh.text : "";
                 if (!string.IsNullOrEmpty(lValue))
-                    Line(pText, pPrefix + lChild.name, lValue.Replace("\n", " / "));
+                    Line(pLines, pPrefix + lChild.name, lValue.Replace("\n", " / "));
                 GUIItem lItem = lChild.GetComponent<GUIItem>();
                 if (lItem != null && lItem.IsTappable())
                     pItems.Add(lChild.name);
-                Walk(lChild, lItem != null ? lChild.name + " " : pPrefix, pText, pItems);
+                Walk(lChild, lItem != null ? lChild.name + " " : pPrefix, pLines, pItems);
             }
         }
 
         // Elements of one array ("name[i]") share a line.
-        private static void Line(StringBuilder pText, string pName, string pValue)
+        private static void Line(List<string> pLines, string pName, string pValue)
         {
             int lIndex = pName.IndexOf('[');
             string lKey = "  " + (lIndex > 0 ? pName.Substring(0, lIndex) : pName) + ": ";
-            string lText = pText.ToString();
-            if (lText.Length == 0)
-            {
-                pText.AppendLine(lKey + pValue);
-                return;
-            }
-            int lLast = lText.TrimEnd('\n', '\r').LastIndexOf('\n') + 1;
-            if (lIndex > 0 && lText.Substring(lLast).StartsWith(lKey))
-            {
-                pText.Length = lText.TrimEnd('\n', '\r').Length;
-                pText.AppendLine(" | " + pValue);
-            }
+            if (lIndex > 0 && pLines.Count > 0 && pLines[pLines.Count - 1].StartsWith(lKey))
+                pLines[pLines.Count - 1] += " | " + pValue;
             else
-                pText.AppendLine(lKey + pValue);
+                pLines.Add(lKey + pValue);
         }
 
         /// <summary>The errors the game's scripts threw since the last call.</summary>

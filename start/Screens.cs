@@ -50,14 +50,7 @@ namespace GameStart
                     lInfo.SetValue(pScreen, As(Item(pScreen.gameObject, lParts[1]), lInfo.FieldType));
                     continue;
                 }
-                int lCount = int.Parse(lField[1]);
-                Type lElement = lInfo.FieldType.GetElementType();
-                Array lArray = Array.CreateInstance(lElement, lCount);
-                for (int i = 0; i < lCount; i++)
-                    lArray.SetValue(lParts.Length > 1
-                        ? As(Item(pScreen.gameObject, lParts[1].Replace("#", (i + 1).ToString())), lElement)
-                        : Element(pScreen.gameObject, lField[0] + "[" + i + "]", lElement), i);
-                lInfo.SetValue(pScreen, lArray);
+                lInfo.SetValue(pScreen, Elements(pScreen, lInfo, int.Parse(lField[1]), lParts.Length > 1 ? lParts[1] : null));
             }
             foreach (FieldInfo lInfo in Inspector.Serialized(pScreen.GetType()))
             {
@@ -66,14 +59,22 @@ namespace GameStart
                 if (IsElement(lInfo.FieldType))
                     lInfo.SetValue(pScreen, Element(pScreen.gameObject, lInfo.Name, lInfo.FieldType));
                 else if (lInfo.FieldType.IsArray && IsElement(lInfo.FieldType.GetElementType()))
-                {
-                    Array lArray = Array.CreateInstance(lInfo.FieldType.GetElementType(), DefaultArraySize);
-                    for (int i = 0; i < DefaultArraySize; i++)
-                        lArray.SetValue(Element(pScreen.gameObject, lInfo.Name + "[" + i + "]", lInfo.FieldType.GetElementType()), i);
-                    lInfo.SetValue(pScreen, lArray);
-                }
+                    lInfo.SetValue(pScreen, Elements(pScreen, lInfo, DefaultArraySize, null));
             }
             Inspector.Defaults(pScreen);
+        }
+
+        // An array field's elements: tappable items named after pItems ("#" is 1..N), or elements
+        // named "field[i]".
+        private static Array Elements(GUIItemsManager pScreen, FieldInfo pField, int pCount, string pItems)
+        {
+            Type lElement = pField.FieldType.GetElementType();
+            Array lArray = Array.CreateInstance(lElement, pCount);
+            for (int i = 0; i < pCount; i++)
+                lArray.SetValue(pItems != null
+                    ? As(Item(pScreen.gameObject, pItems.Replace("#", (i + 1).ToString())), lElement)
+                    : Element(pScreen.gameObject, pField.Name + "[" + i + "]", lElement), i);
+            return lArray;
         }
 
         /// <summary>Puts the elements of the named fields under the object of pGroup, so that they
