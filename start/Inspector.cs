@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
+using UnityStandIn;
 
 namespace GameStart
 {
@@ -52,7 +53,7 @@ namespace GameStart
         {
             for (Type t = pType; t != null && t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
                 foreach (FieldInfo lField in t.GetFields(Fields))
-                    if (!lField.IsInitOnly && !lField.IsDefined(typeof(NonSerializedAttribute)) && (lField.IsPublic || lField.IsDefined(typeof(SerializeField))))
+                    if (Serialization.IsSerialized(lField))
                         yield return lField;
         }
 
@@ -80,17 +81,12 @@ namespace GameStart
                 if (lValue is IList lList && !(lValue is Array && lType.GetElementType().IsValueType))
                 {
                     foreach (object lItem in lList)
-                        if (lItem != null && IsPlain(lItem.GetType()))
+                        if (lItem != null && Serialization.IsPlainClass(lItem.GetType()))
                             Fill(lItem, pDepth + 1);
                 }
-                else if (lValue != null && IsPlain(lType))
+                else if (lValue != null && Serialization.IsPlainClass(lType))
                     Fill(lValue, pDepth + 1);
             }
-        }
-
-        private static bool IsPlain(Type pType)
-        {
-            return pType.IsClass && pType.IsDefined(typeof(SerializableAttribute), false) && !(pType.Namespace ?? "").StartsWith("System") && !typeof(UnityEngine.Object).IsAssignableFrom(pType);
         }
 
         private static object Empty(Type pType)
@@ -101,7 +97,7 @@ namespace GameStart
                 return System.Array.CreateInstance(pType.GetElementType(), 0);
             if (pType.IsGenericType && pType.GetGenericTypeDefinition() == typeof(List<>))
                 return Activator.CreateInstance(pType);
-            if (pType == typeof(GUIStyle) || IsPlain(pType))
+            if (pType == typeof(GUIStyle) || Serialization.IsPlainClass(pType))
                 return Activator.CreateInstance(pType, true);
             return null;
         }

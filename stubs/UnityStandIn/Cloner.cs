@@ -57,9 +57,7 @@ namespace UnityStandIn
             for (Type t = pFrom.GetType(); t != null && !IsEngineBase(t); t = t.BaseType)
                 foreach (FieldInfo lField in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (lField.IsInitOnly || lField.IsDefined(typeof(NonSerializedAttribute)))
-                        continue;
-                    if (!lEngine && !lField.IsPublic && !lField.IsDefined(typeof(SerializeField)))
+                    if (lField.IsInitOnly || lField.IsDefined(typeof(NonSerializedAttribute)) || !lEngine && !Serialization.IsSerialized(lField))
                         continue;
                     object lValue = CloneValue(lField.GetValue(pFrom), pMap, 0);
                     if (lValue != Skip)
@@ -98,7 +96,7 @@ namespace UnityStandIn
                 }
                 return lCopy;
             }
-            if (lType.IsDefined(typeof(SerializableAttribute), false) && !(lType.Namespace ?? "").StartsWith("System"))
+            if (Serialization.IsPlainClass(lType))
             {
                 object lCopy = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(lType);
                 for (Type t = lType; t != null && t != typeof(object); t = t.BaseType)
