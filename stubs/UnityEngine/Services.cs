@@ -126,7 +126,8 @@ namespace UnityEngine
 
     public static class Input
     {
-        public static Vector3 mousePosition { get { return Player.MousePosition; } }
+        // The start taps items by name; no pointer moves.
+        public static Vector3 mousePosition { get { return Vector3.zero; } }
 
         public static bool GetKeyDown(KeyCode key)
         {

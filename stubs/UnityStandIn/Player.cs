@@ -54,7 +54,6 @@ namespace UnityStandIn
         public static int LoadedLevel { get; private set; }
         public static int FrameCount { get; private set; }
         public static bool QuitRequested { get; set; }
-        public static Vector3 MousePosition { get; private set; }
         public static TextWriter Output { get; set; } = Console.Out;
         public static TextWriter Log { get; set; } = TextWriter.Null;
         public static List<string> Errors { get; } = new List<string>();
