@@ -89,24 +89,15 @@ public class GameOverScreenManager : GUIItemsManager
         if (BetManager.instance._TotalWon > DataHandler.instance.miTotalSpentValue)
         {
             _LossImage.gameObject.SetActive(false);
-            PlayerDetailsManager.instance.BestStreak(true);
-            PlayerDetailsManager.instance.MaximumBetsWon(BetManager.instance._TotalWon - DataHandler.instance.miTotalSpentValue);
-            AchievementHandler.mi_Instance.WinCount();
-            AchievementHandler.mi_Instance.WinMoreThan10000Coins(BetManager.instance._TotalWon - DataHandler.instance.miTotalSpentValue);
         }
         else
         {
             _WonImage.gameObject.SetActive(false);
-            PlayerDetailsManager.instance.BestStreak(false);
-            PlayerDetailsManager.instance.MaximumBetsLoss(DataHandler.instance.miTotalSpentValue);
         }
 
         //Set horse Name
         for (int x = 0; x < 8; ++x)
         {
-            //update data text
-            DataTestHandler.instance.UpdateHorseData(HorseManager.instance._SelectedHorse[HorsePositionManager.instance._AiPosition[x] - 1]._Name, HorsePositionManager.instance._AiPosition[x]);
-
             switch (x)
             {
                 case 0:
@@ -136,7 +127,7 @@ public class GameOverScreenManager : GUIItemsManager
             }
             _HorseName[x].text = HorsePositionManager.instance._AiPosition[x] + " " + HorseManager.instance._SelectedHorse[HorsePositionManager.instance._AiPosition[x] - 1]._Name;
             _HorsePosition[x].text = (x + 1).ToString();
-            _Odds[x].text = HorseManager.instance._SelectedHorse[x]._Odds.ToString();
+            _Odds[x].text = HorseManager.instance._SelectedHorse[HorsePositionManager.instance._AiPosition[x] - 1]._Odds.ToString();
         }
         //Animation complite flage
         mb_AnimationCompleted = true;
@@ -406,7 +397,7 @@ public class GameOverScreenManager : GUIItemsManager
     {
         for (int x = 0; x < 8; ++x)
         {
-            DataTestHandler.instance.UpdateHorseData(HorseManager.instance._SelectedHorse[HorsePositionManager.instance._AiPosition[x] - 1]._Name, HorsePositionManager.instance._AiPosition[x]);
+            DataTestHandler.instance.UpdateHorseData(HorseManager.instance._SelectedHorse[HorsePositionManager.instance._AiPosition[x] - 1]._Name, x + 1);
 
             switch (x)
             {
@@ -437,7 +428,7 @@ public class GameOverScreenManager : GUIItemsManager
             }
             _HorseName[x].text = HorsePositionManager.instance._AiPosition[x] + " " + HorseManager.instance._SelectedHorse[HorsePositionManager.instance._AiPosition[x] - 1]._Name;
             _HorsePosition[x].text = (x + 1).ToString();
-            _Odds[x].text = HorseManager.instance._SelectedHorse[x]._Odds.ToString();
+            _Odds[x].text = HorseManager.instance._SelectedHorse[HorsePositionManager.instance._AiPosition[x] - 1]._Odds.ToString();
         }
     }
 }

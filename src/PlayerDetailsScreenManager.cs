@@ -58,7 +58,7 @@ public class PlayerDetailsScreenManager : ScrollAndPaging
         _MaximumBets.text = PlayerPrefs.GetInt("MaximumBets").ToString(); 
         _MaximumWins.text = PlayerPrefs.GetInt("MaximumBetsWon").ToString();
         _MaximumLoss.text = PlayerPrefs.GetInt("MaximumBetsLoss").ToString();
-        _AmountWon.text = PlayerPrefs.GetInt("MaximumBetsWon").ToString();
+        _AmountWon.text = PlayerPrefs.GetInt("TotalBetsWon").ToString();
         _AmountLoss.text = PlayerPrefs.GetInt("TotalBetsLoss").ToString();
         _TotalRaceCount.text = PlayerPrefs.GetInt("TotalRace").ToString();
         _WinningStreak.text = PlayerPrefs.GetInt("ContinuesTotalRaceStreak").ToString();

@@ -70,11 +70,11 @@ public class PopUpDuringGamePlay : GUIItemsManager
         _LossText.text = DataHandler.instance._CointText + BetManager.instance._TotalMoneyLoss.ToString();
         _LossBgText.text = DataHandler.instance._CointText + BetManager.instance._TotalMoneyLoss.ToString();
 
-        if (BetManager.instance._TotalProfit > 0)
+        if (BetManager.instance._TotalMoneyWon > 0)
         {
             _ProfitText.text = DataHandler.instance._CointText + (BetManager.instance._TotalMoneyWon - BetManager.instance._TotalInvestMoney).ToString();
             _ProfitBgText.text = DataHandler.instance._CointText + (BetManager.instance._TotalMoneyWon - BetManager.instance._TotalInvestMoney).ToString();
-            DataHandler.instance.UpdateBankBalance(BetManager.instance._TotalProfit);
+            DataHandler.instance.UpdateBankBalance(BetManager.instance._TotalMoneyWon);
 
             SoundHandler.instance.RaceWonSound();
             

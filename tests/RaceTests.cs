@@ -36,4 +36,62 @@ public class RaceTests
         Assert.Equal(950 + lWon, DataHandler.instance._BankBalance);
         Assert.Empty(Host.NewErrors());
     }
+
+    // A WIN of 10 on each horse of Track1, then horse n's odds set to pOdds(n): one bet wins, seven lose.
+    private static void WinOnEveryHorse(System.Func<int, float> pOdds)
+    {
+        Launch.Tap("Track1", "Horse1Bg", "Race", "Price1Bg", "BetBtn");
+        for (int n = 2; n <= 8; n++)
+            Launch.Tap("BetBtn", "Change1Btn", "Horse" + n + "Bg", "Race", "Price1Bg", "BetBtn");
+        for (int n = 1; n <= 8; n++)
+            HorseManager.instance._SelectedHorse[n - 1]._Odds = pOdds(n);
+        Assert.Equal(80, DataHandler.instance.miTotalSpentValue);
+    }
+
+    private static string Text(string pScreen, string pField, int pIndex)
+    {
+        return ((GUIText[])TestFields.Get(Launch.Screen<GUIItemsManager>(pScreen), pField))[pIndex].text;
+    }
+
+    [Fact]
+    public void ARacePaysWhatItsWinningBetsReturnAndIsRecordedOnceWithEachHorsesPlace()
+    {
+        Launch.Game(Launch.NewDataFolder());
+        // The winning bet returns less than the seven losing stakes: a lost race.
+        WinOnEveryHorse(n => n * 0.5f);
+        int lBank = DataHandler.instance._BankBalance;
+        string[] lNames = HorseManager.instance._SelectedHorse.Select(h => h._Name).ToArray();
+        int[] lLastPlace = lNames.Select(n => PlayerPrefs.GetInt(n + "_4")).ToArray();
+        Launch.Race();
+        int[] lOrder = HorsePositionManager.instance._AiPosition;
+        Assert.Equal(lBank + BetManager.instance._PlayerBets.Sum(b => b._Won), DataHandler.instance._BankBalance);
+        for (int x = 0; x < 8; x++)
+        {
+            int lHorse = lOrder[x] - 1;
+            Assert.Equal(x + 1, PlayerPrefs.GetInt(lNames[lHorse] + "_4"));
+            Assert.Equal(lLastPlace[lHorse], PlayerPrefs.GetInt(lNames[lHorse] + "_3"));
+            Assert.Equal((lOrder[x] * 0.5f).ToString(), Text("GameOverScreen", "_Odds", x));
+        }
+        Assert.Equal(80, PlayerPrefs.GetInt("TotalBetsLoss"));
+
+        // Two won races: odds 10 + n return 110 + 10n for the 80 staked.
+        int lAmountWon = 0;
+        for (int r = 0; r < 2; r++)
+        {
+            Launch.Tap("HomeBtn");
+            Host.Wait(1f);
+            WinOnEveryHorse(n => 10 + n);
+            lBank = DataHandler.instance._BankBalance;
+            Launch.Race();
+            int lWon = BetManager.instance._PlayerBets.Sum(b => b._Won);
+            Assert.Equal(lBank + lWon, DataHandler.instance._BankBalance);
+            lAmountWon += lWon - 80;
+        }
+        Assert.Equal(2, PlayerPrefs.GetInt("ContinuesTotalRaceStreak"));
+        Launch.Tap("HomeBtn");
+        Host.Wait(1f);
+        Launch.Tap("PlayerBtn");
+        Assert.Equal(lAmountWon.ToString(), ((GUIText)TestFields.Get(Launch.Screen<PlayerDetailsScreenManager>("PlayerDetals"), "_AmountWon")).text);
+        Assert.Empty(Host.NewErrors());
+    }
 }
