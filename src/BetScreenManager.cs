@@ -179,6 +179,9 @@ public class BetScreenManager : GUIItemsManager
 			ChkChangeBetTypeBtnActivation();
 			HorseManager.instance.AssignSelectedHorseForBet(BetManager.instance._TotalBetsType[BetManager._BetNo-1]._NoOfHorse);
 			AssignTextValue();
+			_TickBoxes.SetActive(BetManager._BetNo >= 5);
+			_TickInstruction.gameObject.SetActive (BetManager._BetNo >= 5);
+			BoxUnBoxData();
 		}
 		
 		if (item.name == "1Mode") 
@@ -233,12 +236,12 @@ public class BetScreenManager : GUIItemsManager
 		{
 			int pTempBoxMultipler = DataHandler.instance._BoxMultipler;
 			
-			if(DataHandler.instance._BoxMultipler == 6 || DataHandler.instance._BoxMultipler == 24)
+			if(DataHandler.instance._BoxMultipler == 6 || DataHandler.instance._BoxMultipler == 24 || DataHandler.instance._BoxMultipler == 1)
 			{
 				DataHandler.instance._BoxMultipler = 2;
 			}
 			
-			if((DataHandler.instance._BankBalance < (((DataHandler.instance._TotalBetMoneyForOneBet*DataHandler.instance._BoxMultipler)+(DataHandler.instance.GetSpentValue()*DataHandler.instance._BoxMultipler))))&& DataHandler._tick)
+			if((DataHandler.instance._BankBalance < (DataHandler.instance.GetSpentValue()*DataHandler.instance._BoxMultipler))&& DataHandler._tick)
 			{
 				GameHandler.instance._SubScreen.LoadScreen ("NoMoreCoins");
 				GameHandler.instance._MainScreenManager.DisableInput();
@@ -263,12 +266,12 @@ public class BetScreenManager : GUIItemsManager
 		{
 			int pTempBoxMultipler = DataHandler.instance._BoxMultipler;
 			
-			if(DataHandler.instance._BoxMultipler == 2 || DataHandler.instance._BoxMultipler == 24)
+			if(DataHandler.instance._BoxMultipler == 2 || DataHandler.instance._BoxMultipler == 24 || DataHandler.instance._BoxMultipler == 1)
 			{
 				DataHandler.instance._BoxMultipler = 6;
 			}
 			
-			if((DataHandler.instance._BankBalance < (((DataHandler.instance._TotalBetMoneyForOneBet*DataHandler.instance._BoxMultipler)+(DataHandler.instance.GetSpentValue()*DataHandler.instance._BoxMultipler))))&& DataHandler._tick)
+			if((DataHandler.instance._BankBalance < (DataHandler.instance.GetSpentValue()*DataHandler.instance._BoxMultipler))&& DataHandler._tick)
 			{
 				GameHandler.instance._SubScreen.LoadScreen ("NoMoreCoins");
 				GameHandler.instance._MainScreenManager.DisableInput();
@@ -299,7 +302,7 @@ public class BetScreenManager : GUIItemsManager
 				DataHandler.instance._BoxMultipler = 24;
 			}
 			
-			if((DataHandler.instance._BankBalance < (((DataHandler.instance._TotalBetMoneyForOneBet*DataHandler.instance._BoxMultipler)+(DataHandler.instance.GetSpentValue()*DataHandler.instance._BoxMultipler))))&& DataHandler._tick)
+			if((DataHandler.instance._BankBalance < (DataHandler.instance.GetSpentValue()*DataHandler.instance._BoxMultipler))&& DataHandler._tick)
 			{
 				GameHandler.instance._SubScreen.LoadScreen ("NoMoreCoins");
 				GameHandler.instance._MainScreenManager.DisableInput();
@@ -327,6 +330,9 @@ public class BetScreenManager : GUIItemsManager
 			HorseManager.instance.AssignSelectedHorseForBet(BetManager.instance._TotalBetsType[BetManager._BetNo-1]._NoOfHorse);
 			DataHandler.instance.CalculatePossibleWin();
 			AssignTextValue();
+			_TickBoxes.SetActive(BetManager._BetNo >= 5);
+			_TickInstruction.gameObject.SetActive (BetManager._BetNo >= 5);
+			BoxUnBoxData();
 		}
 		
 		if (item.name == "Price1Bg") 
@@ -445,28 +451,28 @@ public class BetScreenManager : GUIItemsManager
 		
 		if (item.name == "Details1Btn") 
 		{
-			HorseManager.instance._HorseCount = 1;
+			HorseManager.instance._HorseCount = ChangeHorseSelected(0);
 			_screenManager.LoadScreen ("HorseDetails");
 			_screenManager.userdata = "BetScreen";
 		}
 		
 		if (item.name == "Details2Btn") 
 		{
-			HorseManager.instance._HorseCount = 2;
+			HorseManager.instance._HorseCount = ChangeHorseSelected(1);
 			_screenManager.LoadScreen ("HorseDetails");	
 			_screenManager.userdata = "BetScreen";
 		}
 		
 		if (item.name == "Details3Btn") 
 		{
-			HorseManager.instance._HorseCount = 3;
+			HorseManager.instance._HorseCount = ChangeHorseSelected(2);
 			_screenManager.LoadScreen ("HorseDetails");	
 			_screenManager.userdata = "BetScreen";
 		}
 		
 		if (item.name == "Details4Btn") 
 		{
-			HorseManager.instance._HorseCount = 4;
+			HorseManager.instance._HorseCount = ChangeHorseSelected(3);
 			_screenManager.LoadScreen ("HorseDetails");	
 			_screenManager.userdata = "BetScreen";
 		}

@@ -142,6 +142,8 @@ public class BetScreenManagerOnline : GUIItemsManager {
 			HorseManager.instance.AssignSelectedHorseForBet(BetManager.instance._TotalBetsType[BetManager._BetNo-1]._NoOfHorse);
 
 			AssignTextValue();
+			_TickBoxes.SetActive(BetManager._BetNo >= 5);
+			BoxUnBoxData();
 		}
 		else if(item.name == "1Mode")
 		{
@@ -197,14 +199,14 @@ public class BetScreenManagerOnline : GUIItemsManager {
 			int pValue = DataHandler.instance._BoxMultipler;
 
 			if(DataHandler.instance._BoxMultipler == 6 ||
-			   DataHandler.instance._BoxMultipler == 24)
+			   DataHandler.instance._BoxMultipler == 24 || DataHandler.instance._BoxMultipler == 1)
 			{
 				DataHandler.instance._BoxMultipler = 2;
 			}
 
 
 			// bank balance should be greater
-			if(DataHandler.instance._OnlineBankBalance < DataHandler.instance._TotalBetMoneyForOneBet * DataHandler.instance._BoxMultipler + DataHandler.instance.GetSpentValue() * DataHandler.instance._BoxMultipler && DataHandler._tick)
+			if(DataHandler.instance._OnlineBankBalance < DataHandler.instance.GetSpentValue() * DataHandler.instance._BoxMultipler && DataHandler._tick)
 			{
 				GameHandler.instance._SubScreen.LoadScreen("NoMoreCoins");
 				GameHandler.instance._MainScreenManager.DisableInput();
@@ -228,14 +230,14 @@ public class BetScreenManagerOnline : GUIItemsManager {
 			int pValue = DataHandler.instance._BoxMultipler;
 		
 			if(DataHandler.instance._BoxMultipler == 2 || 
-			   DataHandler.instance._BoxMultipler == 24)
+			   DataHandler.instance._BoxMultipler == 24 || DataHandler.instance._BoxMultipler == 1)
 			{
 				DataHandler.instance._BoxMultipler = 6;
 			}
 
 		
 			// bank balance should be greater
-			if(DataHandler.instance._OnlineBankBalance < DataHandler.instance._TotalBetMoneyForOneBet * DataHandler.instance._BoxMultipler + DataHandler.instance.GetSpentValue() * DataHandler.instance._BoxMultipler && DataHandler._tick)
+			if(DataHandler.instance._OnlineBankBalance < DataHandler.instance.GetSpentValue() * DataHandler.instance._BoxMultipler && DataHandler._tick)
 			{
 				GameHandler.instance._SubScreen.LoadScreen("NoMoreCoins");
 				GameHandler.instance._MainScreenManager.DisableInput();
@@ -257,13 +259,13 @@ public class BetScreenManagerOnline : GUIItemsManager {
 		{
 			int pValue = DataHandler.instance._BoxMultipler;		
 			if(DataHandler.instance._BoxMultipler == 2 ||
-			   DataHandler.instance._BoxMultipler == 6)
+			   DataHandler.instance._BoxMultipler == 6 || DataHandler.instance._BoxMultipler == 1)
 			{
 				DataHandler.instance._BoxMultipler = 24;
 			}
 
 			// bank balance should be greater
-			if(DataHandler.instance._OnlineBankBalance < DataHandler.instance._TotalBetMoneyForOneBet * DataHandler.instance._BoxMultipler + DataHandler.instance.GetSpentValue() * DataHandler.instance._BoxMultipler && DataHandler._tick)
+			if(DataHandler.instance._OnlineBankBalance < DataHandler.instance.GetSpentValue() * DataHandler.instance._BoxMultipler && DataHandler._tick)
 			{
 				GameHandler.instance._SubScreen.LoadScreen("NoMoreCoins");
 				GameHandler.instance._MainScreenManager.DisableInput();
@@ -291,6 +293,8 @@ public class BetScreenManagerOnline : GUIItemsManager {
 			HorseManager.instance.AssignSelectedHorseForBet(BetManager.instance._TotalBetsType[BetManager._BetNo-1]._NoOfHorse);
 			DataHandler.instance.CalculatePossibleWin();
 			AssignTextValue();
+			_TickBoxes.SetActive(BetManager._BetNo >= 5);
+			BoxUnBoxData();
 		}
 		#endregion
 
@@ -431,25 +435,25 @@ public class BetScreenManagerOnline : GUIItemsManager {
 		#region Horse Details + RaceForm
 		if(item.name == "Details1Btn")
 		{
-			HorseManager.instance._HorseCount = 1;
+			HorseManager.instance._HorseCount = ChangeHorseSelected(0);
 			_screenManager.LoadScreen("HorseDetails");
 			_screenManager.userdata = "BetScreen";
 		}
 		else if(item.name == "Details2Btn")
 		{
-			HorseManager.instance._HorseCount = 2;
+			HorseManager.instance._HorseCount = ChangeHorseSelected(1);
 			_screenManager.LoadScreen("HorseDetails");
 			_screenManager.userdata = "BetScreen";
 		}
 		else if(item.name == "Details3Btn")
 		{
-			HorseManager.instance._HorseCount = 3;
+			HorseManager.instance._HorseCount = ChangeHorseSelected(2);
 			_screenManager.LoadScreen("HorseDetails");
 			_screenManager.userdata = "BetScreen";
 		}
 		else if(item.name == "Details4Btn")
 		{
-			HorseManager.instance._HorseCount = 4;
+			HorseManager.instance._HorseCount = ChangeHorseSelected(3);
 			_screenManager.LoadScreen("HorseDetails");
 			_screenManager.userdata = "BetScreen";
 		}

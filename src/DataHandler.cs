@@ -71,6 +71,8 @@ public class DataHandler : MonoBehaviour {
 		GameHandler.instance._MainScreenManager.userdata = string.Empty;
 
 		_TotalBetMoneyForOneBet = 0;
+
+		_HorseToBeChanged = 0;
 	}
 
 	public int GetSpentValue()

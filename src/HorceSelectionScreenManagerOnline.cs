@@ -68,7 +68,8 @@ public class HorceSelectionScreenManagerOnline : ScrollAndPaging
 			HorseManager.instance._HorseCount = 1;
 			GameHandler.instance._MainScreenManager.LoadScreen("HorseDetails");
 			GameHandler.instance._SubScreen.LoadScreen("EmptyScreen");
-			_screenManager.userdata = string.Empty + "DailyRaceForm";
+			if(GameHandler.instance._MainScreenManager.userdata == "MainMenu")
+				GameHandler.instance._MainScreenManager.userdata = "DailyRaceForm";
 			SoundHandler.instance.ButtonClick();
 		}
 		else if (item.name == "Info2")
@@ -76,7 +77,8 @@ public class HorceSelectionScreenManagerOnline : ScrollAndPaging
 			HorseManager.instance._HorseCount = 2;
 			GameHandler.instance._MainScreenManager.LoadScreen("HorseDetails");
 			GameHandler.instance._SubScreen.LoadScreen("EmptyScreen");
-			_screenManager.userdata = string.Empty + "DailyRaceForm";
+			if(GameHandler.instance._MainScreenManager.userdata == "MainMenu")
+				GameHandler.instance._MainScreenManager.userdata = "DailyRaceForm";
 			SoundHandler.instance.ButtonClick();
 		}
 		else if (item.name == "Info3")
@@ -84,7 +86,8 @@ public class HorceSelectionScreenManagerOnline : ScrollAndPaging
 			HorseManager.instance._HorseCount = 3;
 			GameHandler.instance._MainScreenManager.LoadScreen("HorseDetails");
 			GameHandler.instance._SubScreen.LoadScreen("EmptyScreen");
-			_screenManager.userdata = string.Empty + "DailyRaceForm";
+			if(GameHandler.instance._MainScreenManager.userdata == "MainMenu")
+				GameHandler.instance._MainScreenManager.userdata = "DailyRaceForm";
 			SoundHandler.instance.ButtonClick();
 		}
 		else if (item.name == "Info4")
@@ -92,7 +95,8 @@ public class HorceSelectionScreenManagerOnline : ScrollAndPaging
 			HorseManager.instance._HorseCount = 4;
 			GameHandler.instance._MainScreenManager.LoadScreen("HorseDetails");
 			GameHandler.instance._SubScreen.LoadScreen("EmptyScreen");
-			_screenManager.userdata = string.Empty + "DailyRaceForm";
+			if(GameHandler.instance._MainScreenManager.userdata == "MainMenu")
+				GameHandler.instance._MainScreenManager.userdata = "DailyRaceForm";
 			SoundHandler.instance.ButtonClick();
 		}
 		else if (item.name == "Info5")
@@ -100,7 +104,8 @@ public class HorceSelectionScreenManagerOnline : ScrollAndPaging
 			HorseManager.instance._HorseCount = 5;
 			GameHandler.instance._MainScreenManager.LoadScreen("HorseDetails");
 			GameHandler.instance._SubScreen.LoadScreen("EmptyScreen");
-			_screenManager.userdata = string.Empty + "DailyRaceForm";
+			if(GameHandler.instance._MainScreenManager.userdata == "MainMenu")
+				GameHandler.instance._MainScreenManager.userdata = "DailyRaceForm";
 			SoundHandler.instance.ButtonClick();
 		}
 		else if (item.name == "Info6")
@@ -108,7 +113,8 @@ public class HorceSelectionScreenManagerOnline : ScrollAndPaging
 			HorseManager.instance._HorseCount = 6;
 			GameHandler.instance._MainScreenManager.LoadScreen("HorseDetails");
 			GameHandler.instance._SubScreen.LoadScreen("EmptyScreen");
-			_screenManager.userdata = string.Empty + "DailyRaceForm";
+			if(GameHandler.instance._MainScreenManager.userdata == "MainMenu")
+				GameHandler.instance._MainScreenManager.userdata = "DailyRaceForm";
 			SoundHandler.instance.ButtonClick();
 		}
 		else if (item.name == "Info7")
@@ -116,7 +122,8 @@ public class HorceSelectionScreenManagerOnline : ScrollAndPaging
 			HorseManager.instance._HorseCount = 7;
 			GameHandler.instance._MainScreenManager.LoadScreen("HorseDetails");
 			GameHandler.instance._SubScreen.LoadScreen("EmptyScreen");
-			_screenManager.userdata = string.Empty + "DailyRaceForm";
+			if(GameHandler.instance._MainScreenManager.userdata == "MainMenu")
+				GameHandler.instance._MainScreenManager.userdata = "DailyRaceForm";
 			SoundHandler.instance.ButtonClick();
 		}
 		else if (item.name == "Info8")
@@ -124,7 +131,8 @@ public class HorceSelectionScreenManagerOnline : ScrollAndPaging
 			HorseManager.instance._HorseCount = 8;
 			GameHandler.instance._MainScreenManager.LoadScreen("HorseDetails");
 			GameHandler.instance._SubScreen.LoadScreen("EmptyScreen");
-			_screenManager.userdata = string.Empty + "DailyRaceForm";
+			if(GameHandler.instance._MainScreenManager.userdata == "MainMenu")
+				GameHandler.instance._MainScreenManager.userdata = "DailyRaceForm";
 			SoundHandler.instance.ButtonClick();
 		}
 		else if (item.name == "Horse1Bg")

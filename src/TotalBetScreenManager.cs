@@ -72,8 +72,8 @@ public class TotalBetScreenManager : ScrollAndPaging
         SoundHandler.instance.ButtonClick();
         if(item.name == "Bet1")
         {
-            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[0]._BetAmount);
-            int amountDeduted = BetManager.instance._PlayerBets[0]._BetAmount;
+            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[0]._BetAmount * BetManager.instance._PlayerBets[0]._BoxMultipler);
+            int amountDeduted = BetManager.instance._PlayerBets[0]._BetAmount * BetManager.instance._PlayerBets[0]._BoxMultipler;
             
             BetManager.instance.DeleteBet(0);
             GameObject.Find("TrackData").GetComponent<TrackDataScreenManager>().UpdateText();
@@ -87,8 +87,8 @@ public class TotalBetScreenManager : ScrollAndPaging
         }
         else if (item.name == "Bet2")
         {
-            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[1]._BetAmount);
-            int amountDeduted = BetManager.instance._PlayerBets[1]._BetAmount;
+            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[1]._BetAmount * BetManager.instance._PlayerBets[1]._BoxMultipler);
+            int amountDeduted = BetManager.instance._PlayerBets[1]._BetAmount * BetManager.instance._PlayerBets[1]._BoxMultipler;
             BetManager.instance.DeleteBet(1);
             GameObject.Find("TrackData").GetComponent<TrackDataScreenManager>().UpdateText();
             DataHandler.instance.UpdateTotalSpendMoney(amountDeduted);
@@ -96,8 +96,8 @@ public class TotalBetScreenManager : ScrollAndPaging
         }
         else if (item.name == "Bet3")
         {
-            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[2]._BetAmount);
-            int amountDeduted = BetManager.instance._PlayerBets[2]._BetAmount;
+            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[2]._BetAmount * BetManager.instance._PlayerBets[2]._BoxMultipler);
+            int amountDeduted = BetManager.instance._PlayerBets[2]._BetAmount * BetManager.instance._PlayerBets[2]._BoxMultipler;
             BetManager.instance.DeleteBet(2);
             GameObject.Find("TrackData").GetComponent<TrackDataScreenManager>().UpdateText();
             DataHandler.instance.UpdateTotalSpendMoney(amountDeduted);
@@ -105,8 +105,8 @@ public class TotalBetScreenManager : ScrollAndPaging
         }
         else if (item.name == "Bet4")
         {
-            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[3]._BetAmount);
-            int amountDeduted = BetManager.instance._PlayerBets[3]._BetAmount;
+            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[3]._BetAmount * BetManager.instance._PlayerBets[3]._BoxMultipler);
+            int amountDeduted = BetManager.instance._PlayerBets[3]._BetAmount * BetManager.instance._PlayerBets[3]._BoxMultipler;
             BetManager.instance.DeleteBet(3);
             GameObject.Find("TrackData").GetComponent<TrackDataScreenManager>().UpdateText();
             DataHandler.instance.UpdateTotalSpendMoney(amountDeduted);
@@ -114,8 +114,8 @@ public class TotalBetScreenManager : ScrollAndPaging
         }
         else if (item.name == "Bet5")
         {
-            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[4]._BetAmount);
-            int amountDeduted = BetManager.instance._PlayerBets[4]._BetAmount;
+            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[4]._BetAmount * BetManager.instance._PlayerBets[4]._BoxMultipler);
+            int amountDeduted = BetManager.instance._PlayerBets[4]._BetAmount * BetManager.instance._PlayerBets[4]._BoxMultipler;
             BetManager.instance.DeleteBet(4);
             GameObject.Find("TrackData").GetComponent<TrackDataScreenManager>().UpdateText();
             DataHandler.instance.UpdateTotalSpendMoney(amountDeduted);
@@ -123,8 +123,8 @@ public class TotalBetScreenManager : ScrollAndPaging
         }
         else if (item.name == "Bet6")
         {
-            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[5]._BetAmount);
-            int amountDeduted = BetManager.instance._PlayerBets[5]._BetAmount;
+            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[5]._BetAmount * BetManager.instance._PlayerBets[5]._BoxMultipler);
+            int amountDeduted = BetManager.instance._PlayerBets[5]._BetAmount * BetManager.instance._PlayerBets[5]._BoxMultipler;
             BetManager.instance.DeleteBet(5);
             GameObject.Find("TrackData").GetComponent<TrackDataScreenManager>().UpdateText();
             DataHandler.instance.UpdateTotalSpendMoney(amountDeduted);
@@ -132,8 +132,8 @@ public class TotalBetScreenManager : ScrollAndPaging
         }
         else if (item.name == "Bet7")
         {
-            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[6]._BetAmount);
-            int amountDeduted = BetManager.instance._PlayerBets[6]._BetAmount;
+            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[6]._BetAmount * BetManager.instance._PlayerBets[6]._BoxMultipler);
+            int amountDeduted = BetManager.instance._PlayerBets[6]._BetAmount * BetManager.instance._PlayerBets[6]._BoxMultipler;
             BetManager.instance.DeleteBet(6);
             GameObject.Find("TrackData").GetComponent<TrackDataScreenManager>().UpdateText();
             DataHandler.instance.UpdateTotalSpendMoney(amountDeduted);
@@ -141,8 +141,8 @@ public class TotalBetScreenManager : ScrollAndPaging
         }
         else if (item.name == "Bet8")
         {
-            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[7]._BetAmount);
-            int amountDeduted = BetManager.instance._PlayerBets[7]._BetAmount;
+            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[7]._BetAmount * BetManager.instance._PlayerBets[7]._BoxMultipler);
+            int amountDeduted = BetManager.instance._PlayerBets[7]._BetAmount * BetManager.instance._PlayerBets[7]._BoxMultipler;
             BetManager.instance.DeleteBet(7);
             GameObject.Find("TrackData").GetComponent<TrackDataScreenManager>().UpdateText();
             DataHandler.instance.UpdateTotalSpendMoney(amountDeduted);
@@ -150,8 +150,8 @@ public class TotalBetScreenManager : ScrollAndPaging
         }
         else if (item.name == "Bet9")
         {
-            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[8]._BetAmount);
-            int amountDeduted = BetManager.instance._PlayerBets[8]._BetAmount;
+            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[8]._BetAmount * BetManager.instance._PlayerBets[8]._BoxMultipler);
+            int amountDeduted = BetManager.instance._PlayerBets[8]._BetAmount * BetManager.instance._PlayerBets[8]._BoxMultipler;
             BetManager.instance.DeleteBet(8);
             GameObject.Find("TrackData").GetComponent<TrackDataScreenManager>().UpdateText();
             DataHandler.instance.UpdateTotalSpendMoney(amountDeduted);
@@ -159,8 +159,8 @@ public class TotalBetScreenManager : ScrollAndPaging
         }
         else if (item.name == "Bet10")
         {
-            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[9]._BetAmount);
-            int amountDeduted = BetManager.instance._PlayerBets[9]._BetAmount;
+            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[9]._BetAmount * BetManager.instance._PlayerBets[9]._BoxMultipler);
+            int amountDeduted = BetManager.instance._PlayerBets[9]._BetAmount * BetManager.instance._PlayerBets[9]._BoxMultipler;
             BetManager.instance.DeleteBet(9);
             GameObject.Find("TrackData").GetComponent<TrackDataScreenManager>().UpdateText();
             DataHandler.instance.UpdateTotalSpendMoney(amountDeduted);
@@ -168,8 +168,8 @@ public class TotalBetScreenManager : ScrollAndPaging
         }
         else if (item.name == "Bet11")
         {
-            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[10]._BetAmount);
-            int amountDeduted = BetManager.instance._PlayerBets[10]._BetAmount;
+            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[10]._BetAmount * BetManager.instance._PlayerBets[10]._BoxMultipler);
+            int amountDeduted = BetManager.instance._PlayerBets[10]._BetAmount * BetManager.instance._PlayerBets[10]._BoxMultipler;
             BetManager.instance.DeleteBet(10);
             GameObject.Find("TrackData").GetComponent<TrackDataScreenManager>().UpdateText();
             DataHandler.instance.UpdateTotalSpendMoney(amountDeduted);
@@ -177,8 +177,8 @@ public class TotalBetScreenManager : ScrollAndPaging
         }
         else if (item.name == "Bet12")
         {
-            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[11]._BetAmount);
-            int amountDeduted = BetManager.instance._PlayerBets[11]._BetAmount;
+            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[11]._BetAmount * BetManager.instance._PlayerBets[11]._BoxMultipler);
+            int amountDeduted = BetManager.instance._PlayerBets[11]._BetAmount * BetManager.instance._PlayerBets[11]._BoxMultipler;
             BetManager.instance.DeleteBet(11);
             GameObject.Find("TrackData").GetComponent<TrackDataScreenManager>().UpdateText();
             
@@ -187,8 +187,8 @@ public class TotalBetScreenManager : ScrollAndPaging
         }
         else if (item.name == "Bet13")
         {
-            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[12]._BetAmount);
-            int amountDeduted = BetManager.instance._PlayerBets[12]._BetAmount;
+            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[12]._BetAmount * BetManager.instance._PlayerBets[12]._BoxMultipler);
+            int amountDeduted = BetManager.instance._PlayerBets[12]._BetAmount * BetManager.instance._PlayerBets[12]._BoxMultipler;
             BetManager.instance.DeleteBet(12);
             GameObject.Find("TrackData").GetComponent<TrackDataScreenManager>().UpdateText();
             DataHandler.instance.UpdateTotalSpendMoney(amountDeduted);
@@ -196,8 +196,8 @@ public class TotalBetScreenManager : ScrollAndPaging
         }
         else if (item.name == "Bet14")
         {
-            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[13]._BetAmount);
-            int amountDeduted = BetManager.instance._PlayerBets[13]._BetAmount;
+            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[13]._BetAmount * BetManager.instance._PlayerBets[13]._BoxMultipler);
+            int amountDeduted = BetManager.instance._PlayerBets[13]._BetAmount * BetManager.instance._PlayerBets[13]._BoxMultipler;
             BetManager.instance.DeleteBet(13);
             GameObject.Find("TrackData").GetComponent<TrackDataScreenManager>().UpdateText();
             DataHandler.instance.UpdateTotalSpendMoney(amountDeduted);
@@ -205,8 +205,8 @@ public class TotalBetScreenManager : ScrollAndPaging
         }
         else if (item.name == "Bet15")
         {
-            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[14]._BetAmount);
-            int amountDeduted = BetManager.instance._PlayerBets[14]._BetAmount;
+            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[14]._BetAmount * BetManager.instance._PlayerBets[14]._BoxMultipler);
+            int amountDeduted = BetManager.instance._PlayerBets[14]._BetAmount * BetManager.instance._PlayerBets[14]._BoxMultipler;
             BetManager.instance.DeleteBet(14);
             GameObject.Find("TrackData").GetComponent<TrackDataScreenManager>().UpdateText();
             DataHandler.instance.UpdateTotalSpendMoney(amountDeduted);
@@ -214,8 +214,8 @@ public class TotalBetScreenManager : ScrollAndPaging
         }
         else if (item.name == "Bet16")
         {
-            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[15]._BetAmount);
-            int amountDeduted = BetManager.instance._PlayerBets[15]._BetAmount;
+            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[15]._BetAmount * BetManager.instance._PlayerBets[15]._BoxMultipler);
+            int amountDeduted = BetManager.instance._PlayerBets[15]._BetAmount * BetManager.instance._PlayerBets[15]._BoxMultipler;
             BetManager.instance.DeleteBet(15);
             GameObject.Find("TrackData").GetComponent<TrackDataScreenManager>().UpdateText();
             DataHandler.instance.UpdateTotalSpendMoney(amountDeduted);
@@ -224,8 +224,8 @@ public class TotalBetScreenManager : ScrollAndPaging
         }
         else if (item.name == "Bet17")
         {
-            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[16]._BetAmount);
-            int amountDeduted = BetManager.instance._PlayerBets[16]._BetAmount;
+            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[16]._BetAmount * BetManager.instance._PlayerBets[16]._BoxMultipler);
+            int amountDeduted = BetManager.instance._PlayerBets[16]._BetAmount * BetManager.instance._PlayerBets[16]._BoxMultipler;
             BetManager.instance.DeleteBet(16);
             GameObject.Find("TrackData").GetComponent<TrackDataScreenManager>().UpdateText();
             DataHandler.instance.UpdateTotalSpendMoney(amountDeduted);
@@ -233,8 +233,8 @@ public class TotalBetScreenManager : ScrollAndPaging
         }
         else if (item.name == "Bet18")
         {
-            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[17]._BetAmount);
-            int amountDeduted = BetManager.instance._PlayerBets[17]._BetAmount;
+            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[17]._BetAmount * BetManager.instance._PlayerBets[17]._BoxMultipler);
+            int amountDeduted = BetManager.instance._PlayerBets[17]._BetAmount * BetManager.instance._PlayerBets[17]._BoxMultipler;
             BetManager.instance.DeleteBet(17);
             GameObject.Find("TrackData").GetComponent<TrackDataScreenManager>().UpdateText();
             DataHandler.instance.UpdateTotalSpendMoney(amountDeduted);
@@ -242,8 +242,8 @@ public class TotalBetScreenManager : ScrollAndPaging
         }
         else if (item.name == "Bet19")
         {
-            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[18]._BetAmount);
-            int amountDeduted = BetManager.instance._PlayerBets[18]._BetAmount;
+            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[18]._BetAmount * BetManager.instance._PlayerBets[18]._BoxMultipler);
+            int amountDeduted = BetManager.instance._PlayerBets[18]._BetAmount * BetManager.instance._PlayerBets[18]._BoxMultipler;
             BetManager.instance.DeleteBet(18);
             GameObject.Find("TrackData").GetComponent<TrackDataScreenManager>().UpdateText();
             DataHandler.instance.UpdateTotalSpendMoney(amountDeduted);
@@ -251,8 +251,8 @@ public class TotalBetScreenManager : ScrollAndPaging
         }
         else if (item.name == "Bet20")
         {
-            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[19]._BetAmount);
-            int amountDeduted = BetManager.instance._PlayerBets[19]._BetAmount;
+            DataHandler.instance.UpdateBankBalance(BetManager.instance._PlayerBets[19]._BetAmount * BetManager.instance._PlayerBets[19]._BoxMultipler);
+            int amountDeduted = BetManager.instance._PlayerBets[19]._BetAmount * BetManager.instance._PlayerBets[19]._BoxMultipler;
             BetManager.instance.DeleteBet(19);
             GameObject.Find("TrackData").GetComponent<TrackDataScreenManager>().UpdateText();
             DataHandler.instance.UpdateTotalSpendMoney(amountDeduted);

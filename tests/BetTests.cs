@@ -173,4 +173,45 @@ public class BetTests
         Assert.Equal(new[] { 0, 10, 0, 0, 10, 0, 10, 0, 0, 0, 0 }, lBets.Select(b => b._Loss));
         Assert.Equal(lBets.Sum(b => b._Won), BetManager.instance._TotalWon);
     }
+
+    [Fact]
+    public void ABoxIsCheckedChargedAndRefundedAtItsMultiplierHoweverItsTypeIsReached()
+    {
+        Launch.Game(Launch.NewDataFolder());
+        // A TRIFECTA box of 300 costs 1800: refused, the bet stays a WIN.
+        Launch.Tap("Track1", "Horse8Bg", "Race", "Price3Bg", "Price3Bg", "Price3Bg", "6Mode");
+        Assert.NotNull(Launch.Screen<NoMoreCoins>("NoMoreCoins"));
+        Assert.Equal(1, BetManager._BetNo);
+        Assert.Equal(1, DataHandler.instance._BoxMultipler);
+        Launch.Tap("CloseBtn", "ClearBtn");
+
+        // A SUPERFECTA box of 30 costs 720, and deleting it from the slip gives the 720 back.
+        Launch.Tap("Price1Bg", "Price1Bg", "Price1Bg", "7Mode");
+        Assert.Null(Launch.Screen<NoMoreCoins>("NoMoreCoins"));
+        Assert.Equal("30 * 24", Text("BetScreen", "_SpentValueText"));
+        Launch.Tap("BetBtn");
+        Assert.Equal(280, DataHandler.instance._BankBalance);
+        Launch.Tap("Bet1");
+        Assert.Equal(1000, DataHandler.instance._BankBalance);
+
+        // EXACTA reached with NextBetBtn is boxed as by 5Mode.
+        Launch.Tap("1Mode", "Price1Bg", "NextBetBtn", "NextBetBtn", "NextBetBtn", "NextBetBtn");
+        Assert.Equal("10 * 2", Text("BetScreen", "_SpentValueText"));
+        Launch.Tap("BetBtn");
+        Assert.Equal(980, DataHandler.instance._BankBalance);
+        Assert.Empty(Host.NewErrors());
+    }
+
+    [Fact]
+    public void DetailsShowTheSlotsHorseAndTheSlotBeingChangedEndsWithTheBet()
+    {
+        Launch.Game(Launch.NewDataFolder());
+        Launch.Tap("Track1", "Horse5Bg", "Race", "4Mode", "Details1Btn");
+        Assert.Equal(HorseManager.instance._SelectedHorse[4]._Name, Text("HorseDetails", "_NameValue"));
+        Launch.Tap("BackBtn", "Change2Btn", "Horse3Bg", "Race", "1Mode", "BackBtn");
+        Assert.NotNull(Launch.Screen<MainMenuScreenManager>("MainMenu"));
+        Launch.Tap("Track3", "Horse3Bg", "Race", "Price1Bg", "BetBtn");
+        Assert.Equal(new[] { 3 }, BetManager.instance._PlayerBets.Single()._HorseNo);
+        Assert.Empty(Host.NewErrors());
+    }
 }

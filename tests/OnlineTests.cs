@@ -49,4 +49,13 @@ public class OnlineTests
         Assert.Equal(lOrder[0] == 3 ? 0 : 10, lBet._Loss);
         Assert.Empty(Host.NewErrors());
     }
+
+    [Fact]
+    public void BackOnTheDetailsOfARaceFormHorseGoesBackToTheRaceForm()
+    {
+        Launch.Game(Launch.NewDataFolder(), 1, eEXTERNAL_Build_Type.Free, true);
+        Host.Wait(2f);
+        Launch.Tap("HomeBtn", "Track2", "Info3", "BackBtn");
+        Assert.NotNull(Launch.Screen<DailyRaceFormScreenManagerOnline>("DailyRaceForm"));
+    }
 }
