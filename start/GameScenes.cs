@@ -17,7 +17,10 @@ namespace GameStart
     {
         public const int HorseCount = 8;
         public const int WaypointCount = 32;
-        public const float TrackRadius = 300f;
+        /// <summary>The inner lane's radius. AIPathHandler lays gate n (n - 1) lane widths of 5
+        /// outwards and makes it 0.718 / 125 faster a gate (AIPathHandler.cs:247), which makes up
+        /// for the longer outer lanes on this radius.</summary>
+        public const float TrackRadius = 5f * 125f / 0.718f;
         private const int SpeedSteps = 80;
 
         /// <summary>Minutes between two races of a track in the online mode (the timetable's
@@ -209,7 +212,7 @@ namespace GameStart
             // Online: the horses come from the timetable's track data, the race speeds are set in
             // advance (the online countdown makes none), and the online balance is filled.
             lData._OnlineBankBalance = 1000;
-            lHorses._SelectedHorse = List(HorseCount, i => Defaults(new HorseAtrributes { _PreviousResult = new int[5] }));
+            lHorses._SelectedHorse = List(HorseCount, i => Defaults(new HorseAtrributes { _PreviousResult = new int[5], _ShortSex = lHorses._Horses[i]._ShortSex }));
             lHorses._TrackData = new TrackData[4];
             lHorses._HorseSelected = new HorseSelected[HorseCount];
             foreach (Probability.AIDetails lDetails in lProbability._AIDetails)
@@ -220,8 +223,9 @@ namespace GameStart
             GameScreens.BuildOnline(lMain, lSub, lOtherSub);
         }
 
-        /// <summary>The track: waypoints on a circle, the eight horses at the start, and the
-        /// finish line just before the start with the result pop-up.</summary>
+        /// <summary>The track: waypoints on a circle, each facing along the course so that the
+        /// lanes run side by side, the eight horses at the start, and the finish line half way
+        /// round, across the lanes, with the result pop-up.</summary>
         private static Transform Race(AIHandler pAI, AIDataRandomHandler pAIRandom)
         {
             Transform lTrack = Object("Waypoints").transform;
@@ -230,6 +234,7 @@ namespace GameStart
                 double t = 2 * Math.PI * k / WaypointCount;
                 Transform lPoint = Object("WP" + k.ToString("00"), lTrack).transform;
                 lPoint.position = new Vector3((float)(TrackRadius * Math.Cos(t)), 0f, (float)(TrackRadius * Math.Sin(t)));
+                lPoint.forward = new Vector3((float)-Math.Sin(t), 0f, (float)Math.Cos(t));
                 return lPoint;
             });
 
@@ -271,7 +276,7 @@ namespace GameStart
             Player.MakePrefab(lPopUpTemplate);
 
             GameObject lFinish = Object("FinishLine");
-            lFinish.transform.position = new Vector3(TrackRadius + 15f, 0f, -30f);
+            lFinish.transform.position = new Vector3(-TrackRadius - 15f, 0f, 0f);
             BoxCollider lLine = lFinish.AddComponent<BoxCollider>();
             lLine.size = new Vector3(70f, 10f, 4f);
             lLine.isTrigger = true;

@@ -77,6 +77,10 @@ namespace GameStart
             lScroll._MinMosition = 0f;
             lScroll._MaxPosition = 1f;
             ((GUITexture)Element(lCredits.gameObject, "ColourCycle", typeof(GUITexture))).gameObject.AddComponent<ChangeColorManager>();
+            // Exit pins the exit animation of every child of the page.
+            foreach (Transform lChild in lCredits.transform)
+                if (lChild.GetComponent<MenuItemExitAnim>() == null)
+                    lChild.gameObject.AddComponent<MenuItemExitAnim>()._EndPos = lChild.position;
 
             Screen<PlayerProfileScreenmanager>(pMain, "PlayerProfile", "BackBtn");
             Screen<PlayerDetailsScreenManager>(pSub, "PlayerDetals");

@@ -19,8 +19,11 @@ namespace GameStart
                     _Name = First[i % First.Length] + " " + Second[i / First.Length],
                     _HorseId = i + 1,
                     _Age = 3 + i % 5,
-                    _Sex = i % 3 == 0 ? "Mare" : "Stallion",
-                    _ShortSex = i % 3 == 0 ? "M" : "S",
+                    // The sex goes by the place in a group of eight: an online track's horses are
+                    // a group, and the online race form shows the letter of the horse at that place
+                    // (the track data has no letter).
+                    _Sex = i % 8 % 3 == 0 ? "Mare" : "Stallion",
+                    _ShortSex = i % 8 % 3 == 0 ? "M" : "S",
                     _Weight = 450 + i % 7 * 10,
                     _Odds = 2 + i % 8,
                     _Stamina = 60 + i % 30,

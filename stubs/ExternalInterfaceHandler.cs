@@ -2,7 +2,9 @@
 // the game ads, in-app billing, sign-in, achievements, the leaderboard, notifications, the rating
 // prompt and the microphone opt-out. None of those services is here. In-app purchases and rewarded
 // videos always answer unpaid / not watched, sign-in answers not signed in, ApplicationQuit quits
-// the application, and every request is written to the player's output.
+// the application, the microphone status is kept in the data folder as the device keeps it, and
+// every request is written to the player's output.
+using System.IO;
 using UnityEngine;
 using UnityStandIn;
 
@@ -62,7 +64,9 @@ public class ExternalInterfaceHandler
 
     public bool IsUserSignedIn { get { return false; } }
 
-    public bool IsMicOn { get; private set; }
+    public bool IsMicOn { get { return File.Exists(MicStatusFile) && File.ReadAllText(MicStatusFile) == "1"; } }
+
+    private static string MicStatusFile { get { return Path.Combine(Player.DataFolder, "MicStatus.txt"); } }
 
     public void SendRequest(eEXTERNAL_REQ_TYPE requestType, string requestedId, ReceivedCallBack callBack = null)
     {
@@ -70,7 +74,7 @@ public class ExternalInterfaceHandler
         if (requestType == eEXTERNAL_REQ_TYPE.ApplicationQuit)
             Application.Quit();
         if (requestType == eEXTERNAL_REQ_TYPE.MicStatus)
-            IsMicOn = requestedId == "1";
+            File.WriteAllText(MicStatusFile, requestedId == "1" ? "1" : "0");
         if (callBack != null)
             callBack(requestType, requestedId, Answer(requestType, requestedId));
     }

@@ -94,4 +94,25 @@ public class RaceTests
         Assert.Equal(lAmountWon.ToString(), ((GUIText)TestFields.Get(Launch.Screen<PlayerDetailsScreenManager>("PlayerDetals"), "_AmountWon")).text);
         Assert.Empty(Host.NewErrors());
     }
+
+    [Fact]
+    public void AtEqualSpeedsEveryGateFinishesTogether()
+    {
+        Launch.Game(Launch.NewDataFolder());
+        Launch.Tap("Track1", "Horse1Bg", "Race", "Price1Bg", "BetBtn");
+        // Every horse at one speed: no odds to raise a horse's speeds, one speed in each segment.
+        TestingHorseNewData.TestHorseGameResultTest.Instance.ChangeOdds();
+        foreach (TestingHorseNewData.Segment lSegment in TestingHorseNewData.DataHandlerTest.m_Instance._Segment)
+            lSegment._MinSpeed = lSegment._MaxSpeed = 55;
+        Launch.Tap("Race");
+        int[] lOrder = HorsePositionManager.instance._AiPosition;
+        float lFirst = 0f;
+        while (lOrder[7] == 0 && Time.time < 100f)
+        {
+            Host.Wait(0.1f);
+            if (lFirst == 0f && lOrder[0] != 0)
+                lFirst = Time.time;
+        }
+        Assert.True(Time.time - lFirst < 0.5f, "the gates finished " + (Time.time - lFirst) + " s apart");
+    }
 }

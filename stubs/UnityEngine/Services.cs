@@ -134,12 +134,12 @@ namespace UnityEngine
             return key == KeyCode.Escape && Player.EscapeDown;
         }
 
-        // A click of the start is a tap: pressed and released within one frame.
+        // A click of the start is a tap: pressed in one frame and released in the next.
         public static bool GetMouseButtonDown(int button) { return button == 0 && Player.Tapped; }
 
-        public static bool GetMouseButton(int button) { return false; }
+        public static bool GetMouseButton(int button) { return button == 0 && Player.Tapped; }
 
-        public static bool GetMouseButtonUp(int button) { return button == 0 && Player.Tapped; }
+        public static bool GetMouseButtonUp(int button) { return button == 0 && Player.Released; }
     }
 
     public static class QualitySettings

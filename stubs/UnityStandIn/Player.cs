@@ -60,6 +60,7 @@ namespace UnityStandIn
 
         internal static bool EscapeDown { get { return FrameCount == sEscapeFrame; } }
         internal static bool Tapped { get { return FrameCount == sTapFrame; } }
+        internal static bool Released { get { return sTapFrame >= 0 && FrameCount == sTapFrame + 1; } }
 
         internal static long NextId() { return ++sNextId; }
 
