@@ -3,15 +3,10 @@ using System.Linq;
 using GameStart;
 using UnityEngine;
 using Xunit;
+using static TestFields;
 
 public class BetTests
 {
-    private static string Text(string pScreen, string pField, int pIndex = -1)
-    {
-        object lText = TestFields.Get(Launch.Screen<GUIItemsManager>(pScreen), pField);
-        return (pIndex < 0 ? (GUIText)lText : ((GUIText[])lText)[pIndex]).text;
-    }
-
     [Fact]
     public void RaceFormDetailsShowTheTappedHorseAndPageOn()
     {

@@ -2,6 +2,7 @@ using System.Linq;
 using GameStart;
 using UnityEngine;
 using Xunit;
+using static TestFields;
 
 public class RaceTests
 {
@@ -48,11 +49,6 @@ public class RaceTests
         Assert.Equal(80, DataHandler.instance.miTotalSpentValue);
     }
 
-    private static string Text(string pScreen, string pField, int pIndex)
-    {
-        return ((GUIText[])TestFields.Get(Launch.Screen<GUIItemsManager>(pScreen), pField))[pIndex].text;
-    }
-
     [Fact]
     public void ARacePaysWhatItsWinningBetsReturnAndIsRecordedOnceWithEachHorsesPlace()
     {
@@ -91,7 +87,7 @@ public class RaceTests
         Launch.Tap("HomeBtn");
         Host.Wait(1f);
         Launch.Tap("PlayerBtn");
-        Assert.Equal(lAmountWon.ToString(), ((GUIText)TestFields.Get(Launch.Screen<PlayerDetailsScreenManager>("PlayerDetals"), "_AmountWon")).text);
+        Assert.Equal(lAmountWon.ToString(), Text("PlayerDetals", "_AmountWon"));
         Assert.Empty(Host.NewErrors());
     }
 
