@@ -178,6 +178,7 @@ public class BetScreenManager : GUIItemsManager
 			BetManager._BetNo --;
 			ChkChangeBetTypeBtnActivation();
 			HorseManager.instance.AssignSelectedHorseForBet(BetManager.instance._TotalBetsType[BetManager._BetNo-1]._NoOfHorse);
+			DataHandler.instance.CalculatePossibleWin();
 			AssignTextValue();
 			_TickBoxes.SetActive(BetManager._BetNo >= 5);
 			_TickInstruction.gameObject.SetActive (BetManager._BetNo >= 5);
@@ -326,6 +327,13 @@ public class BetScreenManager : GUIItemsManager
 		if (item.name == "NextBetBtn") 
 		{
 			BetManager._BetNo ++;
+			BoxUnBoxData();
+			if((DataHandler.instance._BankBalance < (DataHandler.instance.GetSpentValue()*DataHandler.instance._BoxMultipler))&& DataHandler._tick)
+			{
+				GameHandler.instance._SubScreen.LoadScreen ("NoMoreCoins");
+				GameHandler.instance._MainScreenManager.DisableInput();
+				BetManager._BetNo --;
+			}
 			ChkChangeBetTypeBtnActivation();
 			HorseManager.instance.AssignSelectedHorseForBet(BetManager.instance._TotalBetsType[BetManager._BetNo-1]._NoOfHorse);
 			DataHandler.instance.CalculatePossibleWin();

@@ -140,7 +140,7 @@ public class BetScreenManagerOnline : GUIItemsManager {
 			ChkChangeBetTypeBtnActivation();
 
 			HorseManager.instance.AssignSelectedHorseForBet(BetManager.instance._TotalBetsType[BetManager._BetNo-1]._NoOfHorse);
-
+			DataHandler.instance.CalculatePossibleWin();
 			AssignTextValue();
 			_TickBoxes.SetActive(BetManager._BetNo >= 5);
 			BoxUnBoxData();
@@ -288,6 +288,14 @@ public class BetScreenManagerOnline : GUIItemsManager {
 		else if(item.name == "NextBetBtn")
 		{
 			BetManager._BetNo++;
+			BoxUnBoxData();
+			// bank balance should be greater
+			if(DataHandler.instance._OnlineBankBalance < DataHandler.instance.GetSpentValue() * DataHandler.instance._BoxMultipler && DataHandler._tick)
+			{
+				GameHandler.instance._SubScreen.LoadScreen("NoMoreCoins");
+				GameHandler.instance._MainScreenManager.DisableInput();
+				BetManager._BetNo--;
+			}
 			ChkChangeBetTypeBtnActivation();
 
 			HorseManager.instance.AssignSelectedHorseForBet(BetManager.instance._TotalBetsType[BetManager._BetNo-1]._NoOfHorse);

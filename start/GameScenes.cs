@@ -183,7 +183,7 @@ namespace GameStart
 
             TestHorseGameResultTest lOdds = Add<TestHorseGameResultTest>("TestHorseGameResultTest");
             lOdds._HorseOds = Array(HorseCount, i => "1");
-            lOdds._Mul = "1";
+            lOdds._Mul = "10";
             lOdds._Result = Object("TestResult");
 
             RaceResultHandlerTest lResults = Add<RaceResultHandlerTest>("RaceResultHandlerTest");

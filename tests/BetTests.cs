@@ -26,7 +26,12 @@ public class BetTests
     public void ExoticTypesTakeTheirHorsesAndTheBoxMultipliesTheStake()
     {
         Launch.Game(Launch.NewDataFolder());
-        Launch.Tap("Track1", "Horse1Bg", "Race", "BetBtn");
+        // Back from PLACE, the possible win is the WIN's again.
+        Launch.Tap("Track1", "Horse1Bg", "Race", "Price1Bg");
+        string lWin = Text("BetScreen", "_PossibleWinText");
+        Launch.Tap("NextBetBtn", "PrevBetBtn");
+        Assert.Equal(lWin, Text("BetScreen", "_PossibleWinText"));
+        Launch.Tap("ClearBtn", "BetBtn");
         Assert.NotNull(Object.FindObjectOfType<PopUpManager>());
         Launch.Tap("6Mode");
         Launch.Tap("Change3Btn");
@@ -178,6 +183,11 @@ public class BetTests
         Assert.NotNull(Launch.Screen<NoMoreCoins>("NoMoreCoins"));
         Assert.Equal(1, BetManager._BetNo);
         Assert.Equal(1, DataHandler.instance._BoxMultipler);
+        // Reached with NextBetBtn it is refused the same way, and the bet stays the EXACTA box.
+        Launch.Tap("CloseBtn", "NextBetBtn", "NextBetBtn", "NextBetBtn", "NextBetBtn", "NextBetBtn");
+        Assert.NotNull(Launch.Screen<NoMoreCoins>("NoMoreCoins"));
+        Assert.Equal(5, BetManager._BetNo);
+        Assert.Equal("300 * 2", Text("BetScreen", "_SpentValueText"));
         Launch.Tap("CloseBtn", "ClearBtn");
 
         // A SUPERFECTA box of 30 costs 720, and deleting it from the slip gives the 720 back.
