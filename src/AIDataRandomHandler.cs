@@ -58,21 +58,23 @@ public class AIDataRandomHandler : MonoBehaviour
 				_AIHandler._MaxValueSelected = ai;
             }
 		}
-        // Goes from the largest total (value 0) to the smallest. Because _MaxValueSelected is
-        // reassigned on every match, after the loop it holds the row with the smallest total
-        // rather than the one set above.
+        // Goes from the largest total (value 0) to the smallest; each slot takes the first row
+        // with its total that no earlier slot took, and slot 0's row is the one selected.
         int arange=7;
+        bool[] used = new bool[_AIRandomData.Length];
         for (int value = 0; value < 8; value++)
         {
             for (int ai = 0; ai < _AIRandomData.Length; ai++)
             {
-                if (_TotalDistance[ai] == _TotalArrangeDistance[arange - value])
+                if (_TotalDistance[ai] == _TotalArrangeDistance[arange - value] && !used[ai])
                 {
-				    _AIHandler._MaxValueSelected = ai;
+                    if (value == 0)
+                        _AIHandler._MaxValueSelected = ai;
+                    used[ai] = true;
                     // Puts horse number ai + 1 in slot value. For example, if row 3 has the
-                    // highest total, slot 0 gets "4". Tied rows each start a coroutine for the
-                    // same slot.
+                    // highest total, slot 0 gets "4".
                     StartCoroutine(Example(value, ai));
+                    break;
                 }
             }
         }

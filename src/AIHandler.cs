@@ -103,7 +103,7 @@ public class AIHandler : MonoBehaviour
                     }
                     else if (ai == _MaxValueSelected)
                     {
-                        _AIData[_MaxValueSelected]._AISpeed[aiValue] = _AIDataRandomHandler._AIRandomData[_MaxValueSelected]._AISpeed[aiValue];
+                        _AIData[_MaxValueSelected]._AISpeed[aiValue] = _AIDataRandomHandler._AIRandomData[_MaxValueSelected + 1]._AISpeed[aiValue];
                     }
                     else if (ai > _MaxValueSelected)
                     {

@@ -412,6 +412,10 @@ public class AIPathHandler : MonoBehaviour
 		EventManager.GameOver -= GameOver;
 	}
 	
+	void OnDestroy()
+	{
+		GameQuit();
+	}
 	
 	public void SpeedAnimationAfterGameOver()
 	{

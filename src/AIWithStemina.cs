@@ -63,7 +63,7 @@ public class AIWithStemina : MonoBehaviour
 		
 		if(Vector3.Distance(_WavePoints[i].position , transform.position) < 0.5f)
 		{
-			if(i < 25)
+			if(i < _WavePoints.Length - 1)
 			{
 				i++;	
 			}

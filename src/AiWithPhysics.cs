@@ -45,6 +45,10 @@ public class AiWithPhysics : MonoBehaviour
 		{
 			mf_Rigidbody.velocity = _MagnitudeWithFollow * (_AI.position - mf_Transform.position);
 		}
+		else
+		{
+			mf_Rigidbody.velocity = Vector3.zero;
+		}
 		
 		mf_Transform.eulerAngles =_AI.eulerAngles;
 		

@@ -14,6 +14,6 @@ public class CameraMovement : MonoBehaviour {
 	}
 	void Update()
 	{
-		mfTransform.position = _Player.position + mfPlayerToCameraDistance * _Player.GetComponent<Rigidbody>().velocity.normalized;
+		mfTransform.position = _Player.position + mfPlayerToCameraDistance * mvCameraDirectionFromPlayer;
 	}
 }

@@ -53,5 +53,9 @@ public class CameraRotation : MonoBehaviour {
 		_RotationSpeed = 0;
 		mfTime = TimeHandler.instance._TotalGameTime;
 	}
+	void OnDestroy()
+	{
+		EventManager.GameStart -= CameraPositionShift;
+	}
 	
 }

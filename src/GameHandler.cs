@@ -139,6 +139,13 @@ public class GameHandler : MonoBehaviour
          
     }
 
+    private void OnDestroy()
+    {
+        EventManager.GameStart          -=   new EventManager.GameEvent(GmaeStart);
+        EventManager.GamePause          -=   new EventManager.GameEvent(GamePause);
+        EventManager.GameOver           -=   new EventManager.GameEvent(GameOver);
+    }
+
     void GamePause()
     { }
     void GameResume()

@@ -73,4 +73,11 @@ public class HorseNumberCounting : MonoBehaviour
 
 
 		}
+		void OnDestroy ()
+		{
+				EventManager.GameStart -= GameStart;
+				EventManager.GamePause -= GamePause;
+				EventManager.GameQuit -= GameQuit;
+				EventManager.GameOver -= GameOver;
+		}
 }

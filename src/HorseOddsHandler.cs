@@ -40,5 +40,6 @@ public class HorseOddsHandler : MonoBehaviour
             HorseHistoryManager.instance._Horses[pHorseValue - 1]._Position[vValue] = HorseHistoryManager.instance._Horses[pHorseValue - 1]._Position[vValue + 1];
 
         }
+        HorseHistoryManager.instance._Horses[pHorseValue - 1]._Position[4] = pPosition;
     }
 }

@@ -136,7 +136,7 @@ public class TestingProbability : MonoBehaviour {
 	void CheckHowManyWon() {
 		for(int i = 0; i < 99; i++) {
 			for(int j = 0; j < 8; j++) {
-				if(_result[i]._Position[j] == 1 && Total < 100) {
+				if(_result[i]._Position[j] == 1 && Total < 99) {
 					_Won[j] = _Won[j] + 1;
 					Total++;
 				}

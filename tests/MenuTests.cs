@@ -169,6 +169,12 @@ public class MenuTests
         Host.Wait(4f);
         Assert.NotNull(Launch.Screen<MainMenuScreenManager>("MainMenu"));
         Assert.Equal(2, Launch.Output.ToString().Split("[platform] InitExternalSDK").Length - 1);
+        // The first game scene's objects left no event handlers behind: a race runs clean.
+        Launch.Tap("Track1", "Horse1Bg", "Race", "Price1Bg", "BetBtn");
+        Launch.Race();
+        Assert.All(Host.NewErrors(), e => Assert.StartsWith("HorseDataOnlineManager.OnApplicationPause", e));
+        Launch.Tap("HomeBtn");
+        Host.Wait(1f);
         Host.Back();
         Assert.Contains("[platform] ApplicationQuit", Launch.Output.ToString());
         Assert.True(Player.QuitRequested);

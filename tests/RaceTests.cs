@@ -92,6 +92,24 @@ public class RaceTests
     }
 
     [Fact]
+    public void EachRandomRowGoesToOneSlotLargestTotalFirstAndToTheDrawnHorse()
+    {
+        // Seed 5: two rows share a total, and the drawn horse's slot lies above the selected row.
+        Launch.Game(Launch.NewDataFolder(), 5);
+        AIDataRandomHandler lRandom = Object.FindObjectOfType<AIDataRandomHandler>();
+        AIHandler lAI = Object.FindObjectOfType<AIHandler>();
+        float[] lTotals = lRandom._AIRandomData.Select(r => r._TotalSum).ToArray();
+        Assert.True(lTotals.Distinct().Count() < 8 && lAI._MaxAISpeedValue > lAI._MaxValueSelected);
+        Assert.Equal(lTotals.Max(), lTotals[lAI._MaxValueSelected]);
+        Assert.Equal(Enumerable.Range(0, 8).OrderByDescending(r => lTotals[r]).Select(r => (r + 1).ToString()),
+            HorsePositionManager.instance._AIActualName);
+        string[] lRows = lRandom._AIRandomData.Select(r => string.Join(",", r._AISpeed.OrderBy(v => v))).ToArray();
+        string[] lTables = lAI._AIData.Select(d => string.Join(",", d._AISpeed.OrderBy(v => v))).ToArray();
+        Assert.Equal(lRows.OrderBy(k => k), lTables.OrderBy(k => k));
+        Assert.Equal(lRows[lAI._MaxValueSelected], lTables[lAI._MaxAISpeedValue]);
+    }
+
+    [Fact]
     public void AtEqualSpeedsEveryGateFinishesTogether()
     {
         Launch.Game(Launch.NewDataFolder());
