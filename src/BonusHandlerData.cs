@@ -29,7 +29,7 @@ public class BonusHandlerData : MonoBehaviour {
 
 			print ("mTime " + mTime);
 
-			mPreTime = System.Convert.ToDateTime(mTime);
+			mPreTime = mTime == "" ? System.DateTime.Now : System.Convert.ToDateTime(mTime, System.Globalization.CultureInfo.InvariantCulture);
 			mPostTime = System.DateTime.Now;
 			mDateDifference = mPostTime - mPreTime;  
 
@@ -46,12 +46,13 @@ public class BonusHandlerData : MonoBehaviour {
 		} 
 		else if(mPause == true)
 		{
-			PlayerPrefs.SetString("TimeData",System.DateTime.Now.ToString()); 
+			PlayerPrefs.SetString("TimeData",System.DateTime.Now.ToString(System.Globalization.CultureInfo.InvariantCulture)); 
+			mPause = false;
 		}
 	}
 
 	void OnApplicationQuit()
 	{
-		PlayerPrefs.SetString("TimeData",System.DateTime.Now.ToString()); 
+		PlayerPrefs.SetString("TimeData",System.DateTime.Now.ToString(System.Globalization.CultureInfo.InvariantCulture)); 
 	}
 }

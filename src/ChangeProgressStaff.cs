@@ -70,7 +70,7 @@ public class ChangeProgressStaff : MonoBehaviour
     {
 
 
-        fateOfInfinityProgress = WithoutRepetition(fateOfInfinityProgress, 0, listOfInfinityProgresses.Count - 1);
+        fateOfInfinityProgress = WithoutRepetition(fateOfInfinityProgress, 0, listOfInfinityProgresses.Count);
         // Every object except the one named "Panel infinify" is hidden first, so only that panel
         // and the newly picked one stay active.
         foreach (GameObject g in listOfInfinityProgresses)
@@ -108,7 +108,7 @@ public class ChangeProgressStaff : MonoBehaviour
         int fateProgressOrTreeColor = UnityEngine.Random.Range(0, 2);
         if (fateProgressOrTreeColor == 0)
         {
-            fateOfProgressBream = WithoutRepetition(fateOfProgressBream, 0, listOfProgressBeams.Count - 1);
+            fateOfProgressBream = WithoutRepetition(fateOfProgressBream, 0, listOfProgressBeams.Count);
             progressBeam.sprite = listOfProgressBeams[fateOfProgressBream];
 
             if (fateOfProgressBream == 4)

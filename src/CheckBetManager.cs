@@ -62,7 +62,8 @@ public class CheckBetManager : MonoBehaviour {
 
 		if(!mGameQuit)
 		{
-			GameQuitTime = Mathf.Abs (System.DateTime.Now.Day*mDayMul + System.DateTime.Now.Hour * mHourMul + System.DateTime.Now.Minute * mMiniteMul + System.DateTime.Now.Second - PlayerPrefs.GetFloat("TimeAtQuitTime"));
+			long.TryParse(PlayerPrefs.GetString("TimeAtQuitTime"), out long lQuitTicks);
+			GameQuitTime = Mathf.Abs ((float)(System.DateTime.Now - new System.DateTime(lQuitTicks)).TotalSeconds);
 		}
 		else
 		{
@@ -116,7 +117,7 @@ public class CheckBetManager : MonoBehaviour {
 		PlayerPrefs.SetFloat("TimeDataNew",mTime);
 
 		GameQuitTime = (System.DateTime.Now.Day*mDayMul + System.DateTime.Now.Hour * mHourMul + System.DateTime.Now.Minute * mMiniteMul + System.DateTime.Now.Second);
-		PlayerPrefs.SetFloat("TimeAtQuitTime", GameQuitTime);
+		PlayerPrefs.SetString("TimeAtQuitTime", System.DateTime.Now.Ticks.ToString());
 		mGameQuit = true;
 	}
 
@@ -132,11 +133,11 @@ public class CheckBetManager : MonoBehaviour {
 		if(mPause)
 		{
 			GameQuitTime = (System.DateTime.Now.Day*mDayMul + System.DateTime.Now.Hour * mHourMul + System.DateTime.Now.Minute * mMiniteMul + System.DateTime.Now.Second);
-			PlayerPrefs.SetFloat("TimeAtQuitTime", GameQuitTime);
+			PlayerPrefs.SetString("TimeAtQuitTime", System.DateTime.Now.Ticks.ToString());
 			mGameQuit = true;
 		}
 
-		mPause = false;
+		mPause = !mPause;
 	}
 
 	public void UpdateCoins()

@@ -14,6 +14,9 @@ public class CountDown : GUIItemsManager
 		Init ();
 		mPageName = this.transform.name;
 		string[] m_Name = mPageName.Split (new char[]{'C', 'o', 'u', 'n', 't', 'o', 'w', 'n'});
+		if (_Sound) {
+			SoundHandler.instance.CountDownSound (int.Parse (m_Name [0]));
+		}
 	}
 	
 	public override void OnEntryAnimationCompleted ()

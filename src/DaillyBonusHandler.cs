@@ -31,7 +31,7 @@ public class DaillyBonusHandler : MonoBehaviour
 		mYear = System.DateTime.Today.Year;
 		mMonth = System.DateTime.Today.Month;
 		mDay = System.DateTime.Today.Day;
-		mHours = System.DateTime.Today.Hour;
+		mHours = System.DateTime.Now.Hour;
 		
 		if (PlayerPrefs.GetInt ("Bonus") == 0) {
 			

@@ -20,8 +20,8 @@ public class DaillyBonusHandlerTest : MonoBehaviour
     private float mHours;
     private float mMinutes;
     private float mSeconds;
-    private float mPreTime;
-    private float mPostTime;
+    private double mPreTime;
+    private double mPostTime;
     public float mTime;
     
     
@@ -115,7 +115,8 @@ public class DaillyBonusHandlerTest : MonoBehaviour
         // 30, while 2 h 3 min 4 s add 7200 + 180 + 4 = 7384.
         mPostTime = (mYear * 365 * 24 * _Mul * _Mul) + (mMonth * 30 * 24 * _Mul * _Mul) + (mDay * 24 * _Mul * _Mul) + (mHours * _Mul * _Mul) + (mMinutes * _Mul) + (float)mSeconds;
         // Adds the seconds between the saved "TimeData" stamp and now.
-        mTime = mTime + mPostTime - PlayerPrefs.GetFloat("TimeData");
+        double.TryParse(PlayerPrefs.GetString("TimeData"), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double lSavedTime);
+        mTime = mTime + (float)(mPostTime - lSavedTime);
         _Time = PlayerPrefs.GetFloat("Time");
         print(mTime);
         print("false");
@@ -129,7 +130,7 @@ public class DaillyBonusHandlerTest : MonoBehaviour
         mSeconds = System.DateTime.Now.Second;
 
         mPreTime = (mYear * 365 * 24 * _Mul * _Mul) + (mMonth * 30 * 24 * _Mul * _Mul) + (mDay * 24 * _Mul * _Mul) + (mHours * _Mul * _Mul) + (mMinutes * _Mul) + (float)mSeconds;
-        PlayerPrefs.SetFloat("TimeData", mPreTime);
+        PlayerPrefs.SetString("TimeData", mPreTime.ToString(System.Globalization.CultureInfo.InvariantCulture));
         PlayerPrefs.SetFloat("Time", _Time);
         print("true");
         }

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System;
+using System.Globalization;
 
 public class DailyBonusHandler : MonoBehaviour
 {
@@ -31,7 +32,7 @@ public class DailyBonusHandler : MonoBehaviour
 			PlayerPrefs.SetInt ("BonusAtFirstLoad", 1);
 			newDate = DateTime.Now;
 
-			stringDate = Convert.ToString (newDate);
+			stringDate = Convert.ToString (newDate, CultureInfo.InvariantCulture);
 
 			PlayerPrefs.SetString ("PlayDate", stringDate);
 
@@ -48,7 +49,7 @@ public class DailyBonusHandler : MonoBehaviour
 		//Load Last Time Player Play Game
 		stringDate = PlayerPrefs.GetString ("PlayDate");
 		
-		oldDate = Convert.ToDateTime (stringDate);
+		oldDate = Convert.ToDateTime (stringDate, CultureInfo.InvariantCulture);
 		
 		newDate = DateTime.Now;
 		//Check Current Date Bonus
@@ -79,7 +80,7 @@ public class DailyBonusHandler : MonoBehaviour
 	public void SaveTime ()
 	{
 		if (PlayerPrefs.GetInt ("BonusClaimed") != 1) {
-			string stringDate = Convert.ToString (newDate);
+			string stringDate = Convert.ToString (newDate, CultureInfo.InvariantCulture);
 		
 			PlayerPrefs.SetString ("PlayDate", stringDate);
 		}

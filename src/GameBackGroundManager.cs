@@ -1,6 +1,7 @@
 using UnityEngine;
 
 using System;
+using System.Globalization;
 
 public class GameBackGroundManager : MonoBehaviour
 {
@@ -41,11 +42,11 @@ public class GameBackGroundManager : MonoBehaviour
 
 		if (stringDraw != string.Empty) {	
 			
-			md_RaceStartTime = Convert.ToDateTime (stringDraw);
+			md_RaceStartTime = Convert.ToDateTime (stringDraw, CultureInfo.InvariantCulture);
 			
 			difference = md_GameLoadTime.Subtract (md_RaceStartTime);
 			
-			if ((difference.Minutes < _TotalRaceTime) && (difference.Hours == 0) || (PlayerPrefs.GetInt ("RaceComplitedPopUP") != 1)) {
+			if ((difference.TotalSeconds < _TotalRaceTime) && (difference.Hours == 0) || (PlayerPrefs.GetInt ("RaceComplitedPopUP") != 1)) {
 				_eHorseRunningState = HorseRunningState.Running;
 			}
 		}
@@ -55,7 +56,7 @@ public class GameBackGroundManager : MonoBehaviour
 	{
 		md_RaceStartTime = DateTime.Now;
 
-		string stringDraw = Convert.ToString (md_RaceStartTime);
+		string stringDraw = Convert.ToString (md_RaceStartTime, CultureInfo.InvariantCulture);
 		
 		PlayerPrefs.SetString ("RaceStartTime", stringDraw);
 
@@ -79,11 +80,11 @@ public class GameBackGroundManager : MonoBehaviour
 		string stringDraw = PlayerPrefs.GetString ("RaceStartTime");
 
 
-		md_RaceStartTime = Convert.ToDateTime (stringDraw);
+		md_RaceStartTime = Convert.ToDateTime (stringDraw, CultureInfo.InvariantCulture);
 		
 		difference = md_GameLoadTime.Subtract (md_RaceStartTime);
 
-		if (difference.Minutes >= _TotalRaceTime || difference.Hours > 0) {
+		if (difference.TotalSeconds >= _TotalRaceTime || difference.Hours > 0) {
 			ShowTimeCountDown (false);
 
 			return true;		
@@ -107,14 +108,14 @@ public class GameBackGroundManager : MonoBehaviour
 			
 			string stringDraw = PlayerPrefs.GetString ("RaceStartTime");
 
-			md_RaceStartTime = Convert.ToDateTime (stringDraw);
+			md_RaceStartTime = Convert.ToDateTime (stringDraw, CultureInfo.InvariantCulture);
 
 			difference = md_GameLoadTime.Subtract (md_RaceStartTime);
 
 			_TotalRestTime = 120 - difference.Seconds - (difference.Minutes * 60);
 
 			if (!_GameRunningState) {
-				if (difference.Minutes >= _TotalRaceTime || difference.Hours > 0 && _eHorseRunningState == HorseRunningState.None) {
+				if (difference.TotalSeconds >= _TotalRaceTime || difference.Hours > 0 && _eHorseRunningState == HorseRunningState.None) {
 					Debug.Log ("Race Complited");
 				} else {
 					ShowTimeCountDown (true);
@@ -126,13 +127,13 @@ public class GameBackGroundManager : MonoBehaviour
 			
 			string stringDraw = PlayerPrefs.GetString ("RaceStartTime");
 			
-			md_RaceStartTime = Convert.ToDateTime (stringDraw);
+			md_RaceStartTime = Convert.ToDateTime (stringDraw, CultureInfo.InvariantCulture);
 			
 			difference = md_GameLoadTime.Subtract (md_RaceStartTime);
 			
 			_TotalRestTime = 120 - difference.Seconds - (difference.Minutes * 60);
 
-			if (difference.Minutes < _TotalRaceTime && difference.Hours == 0) {
+			if (difference.TotalSeconds < _TotalRaceTime && difference.Hours == 0) {
 				ShowTimeCountDown (true);
 			}
 		}

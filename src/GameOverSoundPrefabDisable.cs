@@ -26,8 +26,10 @@ public class GameOverSoundPrefabDisable : MonoBehaviour
         else
         {
             Destroy(transform.gameObject);
+            return;
         }
         instance = this;
+        EventManager.GameReadyToComplited += GameReadyToComplited;
     }
 
     public void ChangePitch()

@@ -24,6 +24,7 @@ public class GllopSoundManager : MonoBehaviour
 		// because delegates compare by target and method.
 		EventManager.GameReadyToComplited -=  new EventManager.GameEvent (GameReadyToComplited);
 		EventManager.GameOver -= new EventManager. GameEvent (GameOver) ;
+		EventManager.GameQuit -=  new EventManager.GameEvent(GameQuit);
 		Destroy (gameObject) ;
 	}
 

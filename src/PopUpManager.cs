@@ -71,7 +71,7 @@ public class PopUpManager : GUIItemsManager
 				mPopUpTextColor = new Vector4 (_PopUpText [i].color.r, _PopUpText [i].color.g, _PopUpText [i].color.b, mfAlphaValue);			
 				_PopUpText [i].color = mPopUpTextColor;
 			}
-			if (Time.time - mf_Time > _TimeInterval) {
+			if (Time.time - mf_Time > _TimeInterval + _TimeIntervalForDestroy) {
 				if (_PopUpType == PopUpType.LevelComplited || _PopUpType == PopUpType.LevelFailed) {
 					Destroy (this.gameObject);
 					return;

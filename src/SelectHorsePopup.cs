@@ -81,7 +81,7 @@ public class SelectHorsePopup : GUIItemsManager
                 mPopUpTextColor.Set(_PopUpText[index].color.r, _PopUpText[index].color.g, _PopUpText[index].color.b, mfAlphaValue);
                 _PopUpText[index].color = mPopUpTextColor;
             }
-            if (Time.time - mf_Time > _TimeInterval)
+            if (Time.time - mf_Time > _TimeInterval + _TimeIntervalForDestroy)
             {
 
                 if (_PopUpType == PopUpType.LevelComplited || _PopUpType == PopUpType.LevelFailed)

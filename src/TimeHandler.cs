@@ -10,9 +10,8 @@ public class TimeHandler : MonoBehaviour
 
     public float _TotalGameTime;
 
-    private TimeHandler()
+    void Awake()
     {
-        // The static instance is set when the component is constructed.
         instance = this;
     }
 

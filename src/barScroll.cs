@@ -21,6 +21,7 @@ public class barScroll : MonoBehaviour {
 		mtrparent = _parent.transform;
 		mytransform = gameObject.transform;
 		barinitialposition = mytransform.position;
+		mfparentshift = mtrparent.position.y;
 		
 		// deltaTime is read once here, so it scales every later frame by the same fixed factor.
 		if(_iscredit)
@@ -30,8 +31,8 @@ public class barScroll : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		// mfparentshift starts at 0, so on the first frame the whole parent y counts as movement;
-		// later, a parent rise of 0.2 moves the bar down 0.15 at multiplier 0.75.
+		// mfparentshift holds the parent's y of the frame before: a parent rise of 0.2 moves the bar
+		// down 0.15 at multiplier 0.75.
 		mfCurrentparentpos = mfparentshift - mtrparent.position.y;
 		mfparentshift = mtrparent.position.y;
 		 mytransform.position = new Vector3(barinitialposition.x, mytransform.position.y + barspeedmultiplier*mfCurrentparentpos*smoothnessmultiplier, barinitialposition.z);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using GameStart;
 using UnityEngine;
 using UnityStandIn;
@@ -43,10 +44,20 @@ public class MenuTests
         string lFolder = Launch.NewDataFolder();
         Launch.Game(lFolder);
         Assert.False(Host.Tap("Gift"));
-        PlayerPrefs.SetString("PlayDate", Convert.ToString(DateTime.Now.AddDays(-3)));
+        PlayerPrefs.SetString("PlayDate", Convert.ToString(DateTime.Now.AddDays(-3), CultureInfo.InvariantCulture));
         Player.Quit();
 
-        Launch.Game(lFolder);
+        // The play date reads back the same on a device whose locale changed since.
+        CultureInfo lCulture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("en-GB");
+        try
+        {
+            Launch.Game(lFolder);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = lCulture;
+        }
         Launch.Tap("Gift");
         Assert.Contains("[platform] notification 1", Launch.Output.ToString());
         Assert.NotNull(Launch.Screen<DailyBonusScreenManager>("DailyBonusScreen"));
