@@ -290,8 +290,8 @@ public class BetScreenManager : GUIItemsManager
 				DataHandler.instance.CalculatePossibleWin();
 				AssignTextValue();
 				BoxUnBoxData();
+				GameHandler.instance._MainScreenManager.EnableInput();
 			}
-			GameHandler.instance._MainScreenManager.EnableInput();
 		}
 		
 		if(item.name == "7Mode")
@@ -370,6 +370,7 @@ public class BetScreenManager : GUIItemsManager
 			DataHandler.instance.CalculatePossibleWin();
 			AssignTextValue ();
 			BoxUnBoxData();
+			_HIghLightEffect._EffectShow = false;
 		}
 		
 		if (item.name == "Price4Bg") 

@@ -41,7 +41,8 @@ public class CreditPage : GUIItemsManager {
 				
 				foreach (Transform t in transform) 
 				{
-					t.gameObject.GetComponent<MenuItemExitAnim>()._EndPos = t.position;
+					if (t.gameObject.GetComponent<MenuItemExitAnim> ())
+						t.gameObject.GetComponent<MenuItemExitAnim>()._EndPos = t.position;
 				}
 			} 
 			if(item.name == "BackBtn")

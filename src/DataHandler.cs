@@ -44,9 +44,9 @@ public class DataHandler : MonoBehaviour {
 
 	void Start()
 	{
-		_BettingCost[5] = _BankBalance;
-
 		InitiaLiseValue();
+
+		_BettingCost[5] = _BankBalance;
 
 		ChangeMode();
 	}

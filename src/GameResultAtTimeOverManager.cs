@@ -37,7 +37,6 @@ public class GameResultAtTimeOverManager : GUIItemsManager {
 	void Start () 
 	{
 		Init ();
-		WinOrLossStates (true);
 		Debug.Log ("1");
 	}
 
@@ -46,6 +45,7 @@ public class GameResultAtTimeOverManager : GUIItemsManager {
 		GameOverResult ();
 		Debug.Log ("2");
 		GameResultInit ();
+		UpdateText ();
 		Debug.Log ("3");
 		Debug.Log ("HorsePositionManager.instance._PlayerBet.Count " + HorsePositionManager.instance._PlayerBet.Count);
 
@@ -180,6 +180,7 @@ public class GameResultAtTimeOverManager : GUIItemsManager {
 		DataHandler.instance.UpdateBankBalance (HorsePositionManager.instance._TotalWon);
 		mTotalCoins = PlayerPrefs.GetInt ("BankBalance");
 		_TotalCoins.text =  DataHandler.instance._CointText+ mTotalCoins.ToString ();
+		WinOrLossStates (HorsePositionManager.instance._TotalWon > HorsePositionManager.instance._TotalInvest);
 
 		if(HorsePositionManager.instance._TotalWon > HorsePositionManager.instance._TotalInvest)
 		{
@@ -465,7 +466,6 @@ public class GameResultAtTimeOverManager : GUIItemsManager {
 			}
 
 		}
-		UpdateText ();
 
 	}
 

@@ -108,7 +108,7 @@ public class MainMenuScreenManager : GUIItemsManager
     }
 
     public override void OnEntryAnimationCompleted() {
-        mAction = false;
+        mAction = true;
         _GUIFadeInFadeInOut._eGUIState = GUIFadeInFadeInOnt.eGUIState.None;
     }
 

@@ -7,6 +7,7 @@ public class PlayerDetailsManager : MonoBehaviour
 	public string _Name = "Sam Taylor";
 	int mi_TotalBankBalance;
 	int mi_MaximumBets;
+	int mi_MaximumWon, mi_MaximumLoss, mi_TotalRaceCount, mi_RaceForm, mi_WinningStreak;
 	string _myProperty;
 
 	// Use this for initialization
@@ -48,36 +49,36 @@ public class PlayerDetailsManager : MonoBehaviour
 
 	public int MaximumWon
 	{
-		set{ mi_TotalBankBalance = value;}
-		get{return mi_TotalBankBalance;}
+		set{ mi_MaximumWon = value;}
+		get{return mi_MaximumWon;}
 		
 	}
 
 	public int MaximumLoss
 	{
-		set{ mi_TotalBankBalance = value;}
-		get{return mi_TotalBankBalance;}
+		set{ mi_MaximumLoss = value;}
+		get{return mi_MaximumLoss;}
 		
 	}
 
 	public int TotalRaceCount
 	{
-		set{ mi_TotalBankBalance = value;}
-		get{return mi_TotalBankBalance;}
+		set{ mi_TotalRaceCount = value;}
+		get{return mi_TotalRaceCount;}
 		
 	}
 
 	public int RaceForm
 	{
-		set{ mi_TotalBankBalance = value;}
-		get{return mi_TotalBankBalance;}
+		set{ mi_RaceForm = value;}
+		get{return mi_RaceForm;}
 		
 	}
 
 	public int WinningStreak
 	{
-		set{ mi_TotalBankBalance = value;}
-		get{return mi_TotalBankBalance;}
+		set{ mi_WinningStreak = value;}
+		get{return mi_WinningStreak;}
 		
 	}
 

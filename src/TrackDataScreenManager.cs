@@ -196,6 +196,7 @@ public class TrackDataScreenManager : GUIItemsManager
 
             SaveRaceTimeInDevice();
 
+            mi_TotalBet = 0;
             for (int i=0;i<BetManager.instance._PlayerBets.Count;i++)
             {
                 mi_TotalBet += BetManager.instance._PlayerBets[i]._BetAmount;

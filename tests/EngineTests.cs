@@ -19,8 +19,9 @@ public class EngineTests
             });
             Player.LoadLevel(0);
             Player.Frame(0.02f);
-            // The first launch gives 1000 and spends 10; the second reads 990 back.
+            // The first launch gives 1000 and spends 10; the second reads 990 back, the sixth stake too.
             Assert.Equal(1000 - 10 * lLaunch, lData._BankBalance);
+            Assert.Equal(1000 - 10 * lLaunch, lData._BettingCost[5]);
             Assert.Equal(1000 - 10 * lLaunch, PlayerPrefs.GetInt("BankBalance"));
             if (lLaunch == 0)
                 lData.UpdateBankBalance(-10);

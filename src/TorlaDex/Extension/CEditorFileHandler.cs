@@ -55,7 +55,7 @@ namespace TorlaDex.Extension
             string tempNewPath = tempPath + "/" + pNewName;
             if (File.Exists(tempOldPath))
             {
-                File.Copy(tempOldPath, tempNewPath);
+                File.Copy(tempOldPath, tempNewPath, true);
                 File.Delete(tempOldPath);
             }
         }

@@ -32,7 +32,9 @@ namespace TorlaDex.Extension
 		{
 			JSONObject joe = null;
 			// Types must match exactly, so a List, Hashtable, decimal or ArrayList subclass fits
-			// no branch and null is returned; a null argument throws here.
+			// no branch and null is returned; a null argument is a JSON null.
+			if (o == null)
+				return new JSONObject(JSONObject.Type.NULL);
 			Type type = o.GetType();
 
 			if (type == typeof(string))
