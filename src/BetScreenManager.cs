@@ -175,7 +175,8 @@ public class BetScreenManager : GUIItemsManager
 		
 		if (item.name == "PrevBetBtn") 
 		{
-			BetManager._BetNo --;
+			if (BetManager._BetNo > 1)
+				BetManager._BetNo --;
 			ChkChangeBetTypeBtnActivation();
 			HorseManager.instance.AssignSelectedHorseForBet(BetManager.instance._TotalBetsType[BetManager._BetNo-1]._NoOfHorse);
 			DataHandler.instance.CalculatePossibleWin();

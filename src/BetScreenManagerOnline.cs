@@ -136,7 +136,8 @@ public class BetScreenManagerOnline : GUIItemsManager {
 		#region Change Betting Mode
 		if(item.name == "PrevBetBtn")
 		{
-			BetManager._BetNo--;
+			if(BetManager._BetNo > 1)
+				BetManager._BetNo--;
 			ChkChangeBetTypeBtnActivation();
 
 			HorseManager.instance.AssignSelectedHorseForBet(BetManager.instance._TotalBetsType[BetManager._BetNo-1]._NoOfHorse);

@@ -75,7 +75,7 @@ public class GameOverScreenManagerOnline : GUIItemsManager
 		PressUnPressImageChange(0);
 		GUIEnable();
 		_WonText.text = BetManager.instance._TotalWon.ToString();
-		_LossText.text = DataHandler.instance.miTotalSpentValue.ToString();
+		_LossText.text = System.Math.Max(0, DataHandler.instance.miTotalSpentValue - BetManager.instance._TotalWon).ToString();
 		PlayerDataHandler.instance.LargestBets();
 		PlayerDataHandler.instance.LargestWins();
 		PlayerDataHandler.instance.TotalRace();
@@ -320,9 +320,7 @@ public class GameOverScreenManagerOnline : GUIItemsManager
 				{
 					num2++;
 					jSONObject5.AddField(string.Empty + num2, BetManager.instance._PlayerBets[j]._HorseNo[k]);
-					jSONObject4.list.Add(jSONObject5);
 				}
-				jSONObject3.AddField("HorsePosition", jSONObject4);
 				jSONObject5.AddField("BetAmount ", BetManager.instance._PlayerBets[j]._BetAmount);
 				jSONObject4.list.Add(jSONObject5);
 			}

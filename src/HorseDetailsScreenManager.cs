@@ -76,8 +76,10 @@ public class HorseDetailsScreenManager : GUIItemsManager {
     public void ChkForBtnActivation() {
         if (_HorseNo == 1) {
             _HorsePrevBtn.gameObject.SetActive(false);
+            _HorseNextBtn.gameObject.SetActive(true);
         } else if (_HorseNo == HorseManager.instance._SelectedHorse.Count) {
             _HorseNextBtn.gameObject.SetActive(false);
+            _HorsePrevBtn.gameObject.SetActive(true);
         } else {
             _HorsePrevBtn.gameObject.SetActive(true);
             _HorseNextBtn.gameObject.SetActive(true);

@@ -57,11 +57,13 @@ public class HorseDetailsScreenManagerOnline : GUIItemsManager {
 		if(_HorseNo == 1)
 		{
 			_HorsePrevBtn.gameObject.SetActive(false);
+			_HorseNextBtn.gameObject.SetActive(true);
 		}
 
 		else if(_HorseNo == HorseManager.instance._SelectedHorse.Count)
 		{
 			_HorseNextBtn.gameObject.SetActive(false);
+			_HorsePrevBtn.gameObject.SetActive(true);
 		}
 		else
 		{

@@ -80,6 +80,7 @@ public class TotalBetScreenManagerOnline : ScrollAndPaging
     {
         bool Check = true;
         string BetHorse = null;
+        _ValueAccordingBetsCount = BetManager.instance._PlayerBets.Count;
 
 
         if (_ValueAccordingBetsCount > 20)

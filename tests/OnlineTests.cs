@@ -1,5 +1,6 @@
 using System.Linq;
 using GameStart;
+using TorlaDex.Extension;
 using UnityEngine;
 using Xunit;
 
@@ -31,7 +32,8 @@ public class OnlineTests
         Host.Wait(2f);
         Launch.Tap("HomeBtn");
         int lTrack = Enumerable.Range(0, 4).OrderBy(i => HorseDataOnlineManager.instance._Time[i]).Last() + 1;
-        Launch.Tap("Track" + lTrack, "Horse3Bg", "Race", "Price1Bg", "BetBtn", "Race", "HOME");
+        // PrevBetBtn on the first bet type keeps it.
+        Launch.Tap("Track" + lTrack, "Horse3Bg", "Race", "PrevBetBtn", "Price1Bg", "BetBtn", "Race", "HOME");
         Assert.NotNull(Launch.Screen<MainMenuScreenManagerOnline>("MainMenu"));
         PlayerBet lBet = BetManager.instance._PlayerBets.Single();
 
@@ -47,6 +49,9 @@ public class OnlineTests
         Assert.Equal(Enumerable.Range(1, 8), lOrder.OrderBy(n => n));
         Assert.Equal(lOrder[0] == 3, lBet._Won > 0);
         Assert.Equal(lOrder[0] == 3 ? 0 : 10, lBet._Loss);
+        // The bet file holds the one bet once a race.
+        JSONObject lSaved = new JSONObject(CEditorFileHandler.GetFileData("HorseBets", "HorseBets")).GetField("HorseBets");
+        Assert.Equal(1, lSaved.list[0].GetField("HorsePosition").Count);
         Assert.Empty(Host.NewErrors());
     }
 
