@@ -327,7 +327,8 @@ public class BetScreenManager : GUIItemsManager
 		
 		if (item.name == "NextBetBtn") 
 		{
-			BetManager._BetNo ++;
+			if (BetManager._BetNo < BetManager.instance._TotalBetsType.Count)
+				BetManager._BetNo ++;
 			BoxUnBoxData();
 			if((DataHandler.instance._BankBalance < (DataHandler.instance.GetSpentValue()*DataHandler.instance._BoxMultipler))&& DataHandler._tick)
 			{

@@ -288,7 +288,8 @@ public class BetScreenManagerOnline : GUIItemsManager {
 		}
 		else if(item.name == "NextBetBtn")
 		{
-			BetManager._BetNo++;
+			if(BetManager._BetNo < BetManager.instance._TotalBetsType.Count)
+				BetManager._BetNo++;
 			BoxUnBoxData();
 			// bank balance should be greater
 			if(DataHandler.instance._OnlineBankBalance < DataHandler.instance.GetSpentValue() * DataHandler.instance._BoxMultipler && DataHandler._tick)

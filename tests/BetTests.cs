@@ -31,6 +31,11 @@ public class BetTests
         string lWin = Text("BetScreen", "_PossibleWinText");
         Launch.Tap("NextBetBtn", "PrevBetBtn");
         Assert.Equal(lWin, Text("BetScreen", "_PossibleWinText"));
+        // PrevBetBtn on the first type and NextBetBtn on the last keep their type.
+        Launch.Tap("PrevBetBtn");
+        Assert.Equal(1, BetManager._BetNo);
+        Launch.Tap("7Mode", "NextBetBtn");
+        Assert.Equal(7, BetManager._BetNo);
         Launch.Tap("ClearBtn", "BetBtn");
         Assert.NotNull(Object.FindObjectOfType<PopUpManager>());
         Launch.Tap("6Mode");
