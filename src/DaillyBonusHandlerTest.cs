@@ -14,12 +14,12 @@ public class DaillyBonusHandlerTest : MonoBehaviour
     private bool paused;
     
     
-    private float mYear;
-    private float mMonth;
-    private float mDay;
-    private float mHours;
-    private float mMinutes;
-    private float mSeconds;
+    private double mYear;
+    private double mMonth;
+    private double mDay;
+    private double mHours;
+    private double mMinutes;
+    private double mSeconds;
     private double mPreTime;
     private double mPostTime;
     public float mTime;
