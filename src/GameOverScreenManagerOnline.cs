@@ -251,83 +251,81 @@ public class GameOverScreenManagerOnline : GUIItemsManager
 
 	private void SaveHorsePositionDataInDevice()
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		JSONObject jSONObject2 = new JSONObject(JSONObject.Type.ARRAY);
-		jSONObject.AddField("HorseData", jSONObject2);
+		JSONObject root = new JSONObject(JSONObject.Type.OBJECT);
+		JSONObject horseData = new JSONObject(JSONObject.Type.ARRAY);
+		root.AddField("HorseData", horseData);
 		for (int i = 0; i < 10; i++)
 		{
-			JSONObject jSONObject3 = new JSONObject(JSONObject.Type.OBJECT);
-			jSONObject3.AddField("RaceCount", i);
-			JSONObject jSONObject4 = new JSONObject(JSONObject.Type.ARRAY);
-			int num = 0;
+			JSONObject race = new JSONObject(JSONObject.Type.OBJECT);
+			race.AddField("RaceCount", i);
+			JSONObject positions = new JSONObject(JSONObject.Type.ARRAY);
 			for (int j = 0; j < 8; j++)
 			{
-				JSONObject jSONObject5 = new JSONObject(JSONObject.Type.ARRAY);
-				jSONObject5.AddField("HorseName", HorseManager.instance._SelectedHorse[j]._Name);
-				jSONObject5.AddField(string.Empty + num, HorsePositionManager.instance._AiPosition[j]);
-				jSONObject5.AddField("Odds", HorseManager.instance._SelectedHorse[j]._Odds);
-				num++;
-				jSONObject4.list.Add(jSONObject5);
+				JSONObject horse = new JSONObject(JSONObject.Type.ARRAY);
+				horse.AddField("HorseName", HorseManager.instance._SelectedHorse[j]._Name);
+				horse.AddField(string.Empty + j, HorsePositionManager.instance._AiPosition[j]);
+				horse.AddField("Odds", HorseManager.instance._SelectedHorse[j]._Odds);
+				positions.list.Add(horse);
 			}
-			jSONObject3.AddField("HorsePosition", jSONObject4);
-			jSONObject2.list.Add(jSONObject3);
+			race.AddField("HorsePosition", positions);
+			horseData.list.Add(race);
 		}
-		string str_data = jSONObject.print();
+		string str_data = root.print();
 		CEditorFileHandler.SaveFiledata("HorseData", "Horsedata", str_data);
 	}
 
 	private void SaveHorseStatsDataInDevice()
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		JSONObject jSONObject2 = new JSONObject(JSONObject.Type.ARRAY);
-		jSONObject.AddField("HorseStats", jSONObject2);
+		JSONObject root = new JSONObject(JSONObject.Type.OBJECT);
+		JSONObject horseStats = new JSONObject(JSONObject.Type.ARRAY);
+		root.AddField("HorseStats", horseStats);
 		for (int i = 0; i < 10; i++)
 		{
-			JSONObject jSONObject3 = new JSONObject(JSONObject.Type.OBJECT);
-			jSONObject3.AddField("RaceCount", i);
-			JSONObject jSONObject4 = new JSONObject(JSONObject.Type.ARRAY);
+			JSONObject race = new JSONObject(JSONObject.Type.OBJECT);
+			race.AddField("RaceCount", i);
+			JSONObject positions = new JSONObject(JSONObject.Type.ARRAY);
 			for (int j = 0; j < 7; j++)
 			{
-				JSONObject jSONObject5 = new JSONObject(JSONObject.Type.ARRAY);
-				jSONObject5.AddField("BetType", "Bettttt");
-				jSONObject4.list.Add(jSONObject5);
+				JSONObject stat = new JSONObject(JSONObject.Type.ARRAY);
+				stat.AddField("BetType", "Bettttt");
+				positions.list.Add(stat);
 			}
-			jSONObject3.AddField("HorsePosition", jSONObject4);
-			jSONObject2.list.Add(jSONObject3);
+			race.AddField("HorsePosition", positions);
+			horseStats.list.Add(race);
 		}
-		string str_data = jSONObject.print();
+		string str_data = root.print();
 		CEditorFileHandler.SaveFiledata("HorseStats", "HorseStats", str_data);
 	}
 
 	private void SaveHorseBetsInDevice()
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		JSONObject jSONObject2 = new JSONObject(JSONObject.Type.ARRAY);
-		jSONObject.AddField("HorseBets", jSONObject2);
+		JSONObject root = new JSONObject(JSONObject.Type.OBJECT);
+		JSONObject horseBets = new JSONObject(JSONObject.Type.ARRAY);
+		root.AddField("HorseBets", horseBets);
 		for (int i = 0; i < 10; i++)
 		{
-			JSONObject jSONObject3 = new JSONObject(JSONObject.Type.OBJECT);
-			jSONObject3.AddField("RaceCount", i);
-			JSONObject jSONObject4 = new JSONObject(JSONObject.Type.ARRAY);
+			JSONObject race = new JSONObject(JSONObject.Type.OBJECT);
+			race.AddField("RaceCount", i);
+			JSONObject positions = new JSONObject(JSONObject.Type.ARRAY);
 			for (int j = 0; j < BetManager.instance._PlayerBets.Count; j++)
 			{
-				JSONObject jSONObject5 = new JSONObject(JSONObject.Type.ARRAY);
-				jSONObject5.AddField("BetType", BetManager.instance._PlayerBets[j]._BetType);
-				jSONObject5.AddField("Won", BetManager.instance._PlayerBets[j]._Won);
-				jSONObject5.AddField("Loss", BetManager.instance._PlayerBets[j]._Loss);
-				int num2 = 0;
+				JSONObject bet = new JSONObject(JSONObject.Type.ARRAY);
+				bet.AddField("BetType", BetManager.instance._PlayerBets[j]._BetType);
+				bet.AddField("Won", BetManager.instance._PlayerBets[j]._Won);
+				bet.AddField("Loss", BetManager.instance._PlayerBets[j]._Loss);
+				int pickNumber = 0;
 				for (int k = 0; k < BetManager.instance._PlayerBets[j]._HorseNo.Count; k++)
 				{
-					num2++;
-					jSONObject5.AddField(string.Empty + num2, BetManager.instance._PlayerBets[j]._HorseNo[k]);
+					pickNumber++;
+					bet.AddField(string.Empty + pickNumber, BetManager.instance._PlayerBets[j]._HorseNo[k]);
 				}
-				jSONObject5.AddField("BetAmount ", BetManager.instance._PlayerBets[j]._BetAmount);
-				jSONObject4.list.Add(jSONObject5);
+				bet.AddField("BetAmount ", BetManager.instance._PlayerBets[j]._BetAmount);
+				positions.list.Add(bet);
 			}
-			jSONObject3.AddField("HorsePosition", jSONObject4);
-			jSONObject2.list.Add(jSONObject3);
+			race.AddField("HorsePosition", positions);
+			horseBets.list.Add(race);
 		}
-		string str_data = jSONObject.print();
+		string str_data = root.print();
 		CEditorFileHandler.SaveFiledata("HorseBets", "HorseBets", str_data);
 	}
 }

@@ -397,20 +397,20 @@ public class HorseDataOnlineManager : MonoBehaviour
 			print (raceCount.GetField("RaceCount").n);
 
 			JSONObject betTypes = raceCount.GetField("BetTypes");
-			foreach(var bettype2 in betTypes.list)
+			foreach(var bet in betTypes.list)
 			{
-				print (bettype2.GetField("BetType").str);
-				print (bettype2.GetField("Won").n);
-				print (bettype2.GetField("Loss").n);
-				print (bettype2.GetField("BetAmount ").n);
-				print (bettype2.GetField("Box ").str);
+				print (bet.GetField("BetType").str);
+				print (bet.GetField("Won").n);
+				print (bet.GetField("Loss").n);
+				print (bet.GetField("BetAmount ").n);
+				print (bet.GetField("Box ").str);
 
-				JSONObject horsePosition = bettype2.GetField("HorsePosition");
-				int g = 0;
-				foreach(var h in horsePosition.list)
+				JSONObject horsePosition = bet.GetField("HorsePosition");
+				int pickNumber = 0;
+				foreach(var pick in horsePosition.list)
 				{
-					g++;
-					print (h.GetField("Horse" + g).n);
+					pickNumber++;
+					print (pick.GetField("Horse" + pickNumber).n);
 				}
 
 			}

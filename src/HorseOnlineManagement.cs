@@ -8,27 +8,27 @@ public class HorseOnlineManagement : MonoBehaviour
 
 	void SubmitData()
 	{
-		JSONObject obj = new JSONObject(JSONObject.Type.OBJECT);
+		JSONObject root = new JSONObject(JSONObject.Type.OBJECT);
 		JSONObject array = new JSONObject(JSONObject.Type.ARRAY);
-		obj.AddField("HorseOnlineInformation", array);
+		root.AddField("HorseOnlineInformation", array);
 
 
-		foreach(HorseAtrributes w in HorseManager.instance._Horses)
+		foreach(HorseAtrributes attributes in HorseManager.instance._Horses)
 		{
 			JSONObject horse = new JSONObject(JSONObject.Type.OBJECT);
 
-			horse.AddField("HorseName", w._Name);
-			horse.AddField("HorseAge",w._Age );
-			horse.AddField("HorseWeight",w._Weight );
-			horse.AddField("HorseSex",w._Sex );
-			horse.AddField("HorseOdds",w._Odds );
-			horse.AddField("HorseJockey",w._Jockey );
-			horse.AddField("HorseTrainer",w._Trainer );
-			horse.AddField("HorseOwner",w._Owner );
-			horse.AddField("HorseTopSpeed",w._TopSpeed );
-			horse.AddField("HorseTopStamina",w._Stamina );
-			horse.AddField("HorseStarts",w._Starts );
-			horse.AddField("HorseFirst",w._Firsts );
+			horse.AddField("HorseName", attributes._Name);
+			horse.AddField("HorseAge",attributes._Age );
+			horse.AddField("HorseWeight",attributes._Weight );
+			horse.AddField("HorseSex",attributes._Sex );
+			horse.AddField("HorseOdds",attributes._Odds );
+			horse.AddField("HorseJockey",attributes._Jockey );
+			horse.AddField("HorseTrainer",attributes._Trainer );
+			horse.AddField("HorseOwner",attributes._Owner );
+			horse.AddField("HorseTopSpeed",attributes._TopSpeed );
+			horse.AddField("HorseTopStamina",attributes._Stamina );
+			horse.AddField("HorseStarts",attributes._Starts );
+			horse.AddField("HorseFirst",attributes._Firsts );
 
 
 
@@ -36,19 +36,19 @@ public class HorseOnlineManagement : MonoBehaviour
 			JSONObject PrevResult = new JSONObject(JSONObject.Type.ARRAY);
 			
 			int i = 0;
-			foreach (int item in w._PreviousResult)
+			foreach (int item in attributes._PreviousResult)
 			{
-				JSONObject recepy = new JSONObject(JSONObject.Type.NUMBER);
-				recepy.AddField (string.Empty+i, item);
+				JSONObject result = new JSONObject(JSONObject.Type.NUMBER);
+				result.AddField (string.Empty+i, item);
 				i++;
-				PrevResult.list.Add (recepy);
+				PrevResult.list.Add (result);
 
 			}
 			horse.AddField("PrevResult", PrevResult);
 			array.list.Add(horse);
 
 		}
-		string formattedJson = obj.print();
+		string formattedJson = root.print();
 		
 		CEditorFileHandler.SaveFiledata("HorseData", "HorseInfo", formattedJson);
 	}
@@ -61,39 +61,39 @@ public class HorseOnlineManagement : MonoBehaviour
 		
 		
 		
-		foreach(var i in HorseOnlineInformation.list)
+		foreach(var horse in HorseOnlineInformation.list)
 		{
 			
 			HorseAtrributes horseAtri = new HorseAtrributes();
 
-			horseAtri._Name= i.GetField("HorseName").str;
-			horseAtri._Age= (int)i.GetField("HorseAge").n;
-			horseAtri._Weight= (int)i.GetField("HorseWeight").n;
-			horseAtri._Sex= (string)i.GetField("HorseSex").str;
-			horseAtri._Odds= (float)i.GetField("HorseOdds").n;
-			horseAtri._Jockey= (string)i.GetField("HorseJockey").str;
-			horseAtri._Trainer=(string) i.GetField("HorseTrainer").str;
-			horseAtri._Owner=(string) i.GetField("HorseOwner").str;
-			horseAtri._TopSpeed=(int) i.GetField("HorseTopSpeed").n;
-			horseAtri._Stamina= (int)i.GetField("HorseTopStamina").n;
-			horseAtri._Starts= (int)i.GetField("HorseStarts").n;
-			horseAtri._Firsts= (int)i.GetField("HorseFirst").n;
+			horseAtri._Name= horse.GetField("HorseName").str;
+			horseAtri._Age= (int)horse.GetField("HorseAge").n;
+			horseAtri._Weight= (int)horse.GetField("HorseWeight").n;
+			horseAtri._Sex= horse.GetField("HorseSex").str;
+			horseAtri._Odds= (float)horse.GetField("HorseOdds").n;
+			horseAtri._Jockey= horse.GetField("HorseJockey").str;
+			horseAtri._Trainer=horse.GetField("HorseTrainer").str;
+			horseAtri._Owner=horse.GetField("HorseOwner").str;
+			horseAtri._TopSpeed=(int) horse.GetField("HorseTopSpeed").n;
+			horseAtri._Stamina= (int)horse.GetField("HorseTopStamina").n;
+			horseAtri._Starts= (int)horse.GetField("HorseStarts").n;
+			horseAtri._Firsts= (int)horse.GetField("HorseFirst").n;
 
 			List<int> prevResult = new List<int>();
-			JSONObject prevR = i.GetField("PrevResult");
-			int qw = 0;
-			foreach(var idk in prevR.list)
+			JSONObject prevR = horse.GetField("PrevResult");
+			int index = 0;
+			foreach(var result in prevR.list)
 			{
 				
-				prevResult.Add ((int)idk.GetField( string.Empty + qw).n);
-				qw++;
+				prevResult.Add ((int)result.GetField( string.Empty + index).n);
+				index++;
 			}
 
 
 			horseAtri._PreviousResult = new int[5];
-			for (int idk = 0; idk < prevResult.Count; idk++ ) 
+			for (int k = 0; k < prevResult.Count; k++ ) 
 			{
-				horseAtri._PreviousResult [idk] = prevResult [idk];
+				horseAtri._PreviousResult [k] = prevResult [k];
 
 			}
 
