@@ -433,9 +433,9 @@ public class BetScreenManager : GUIItemsManager
 			_BetBtn.gameObject.SetActive (false);
 			_BetDisable.gameObject.SetActive (true);
 			ContinueButton();
-			string temptestString = _SpentValueText.text;
+			string spentText = _SpentValueText.text;
 			_screenManager.LoadScreen ("TrackData");
-			_SpentValueText.text = temptestString;
+			_SpentValueText.text = spentText;
 			_GUIFadeInFadeInOut._eGUIState = GUIFadeInFadeInOnt.eGUIState.Exit;
 		}
 		
@@ -588,10 +588,7 @@ public class BetScreenManager : GUIItemsManager
 			
 	private void CheckTick(bool pButtonClick)
 	{
-		bool pTemp = true;
-		
-		bool pTemp1 = DataHandler._tick;
-		if(pTemp1 == false)
+		if(DataHandler._tick == false)
 		{
 			switch (BetManager._BetNo)
 			{
@@ -613,28 +610,24 @@ public class BetScreenManager : GUIItemsManager
 		}
 		else
 		{
-			pTemp1 = pButtonClick;
-			
-			if(pTemp1 == pTemp)
+			if(pButtonClick)
 			{
-				bool pTemp2 = DataHandler._tick;
-				if(pTemp2 == false)
+				if(DataHandler._tick == false)
 				{
 					DataHandler._tick = true;
 				}
-			    else if(pTemp2 == pTemp)
+			    else if(DataHandler._tick)
 			    {
 					DataHandler._tick = false;
 					DataHandler.instance._BoxMultipler = 1;
 			    }
 			}
 			BoxUnBoxData();
-			pTemp1 = DataHandler._tick;
-			if(pTemp1 == false)
+			if(DataHandler._tick == false)
 			{
 				_Tick.gameObject.SetActive(false);
 			}
-			else if(pTemp1 == pTemp)
+			else if(DataHandler._tick)
 			{
 				_Tick.gameObject.SetActive(true);
 			}
@@ -648,7 +641,6 @@ public class BetScreenManager : GUIItemsManager
 	
 	void BoxUnBoxData()
 	{
-		bool pTemp = true;
 		switch (BetManager._BetNo)
 		{
 			case 1:
@@ -677,14 +669,13 @@ public class BetScreenManager : GUIItemsManager
 			
 			case 5:
 			{
-				bool pTemp1 = DataHandler._tick;
-				if(pTemp1 == false)
+				if(DataHandler._tick == false)
 				{
 					
 					DataHandler.instance._BoxMultipler = 1;
 				_SpentValueText.text = DataHandler.instance._CointText + DataHandler.instance.GetSpentValue();
 				}
-				else if(pTemp1 == pTemp)
+				else if(DataHandler._tick)
 				{
 					DataHandler.instance._BoxMultipler = 2;
 				_SpentValueText.text += (" * " + DataHandler.instance._BoxMultipler);
@@ -693,14 +684,13 @@ public class BetScreenManager : GUIItemsManager
 			
 			case 6:
 			{
-				bool pTemp1 = DataHandler._tick;
-				if(pTemp1 == false)
+				if(DataHandler._tick == false)
 				{
 					
 					DataHandler.instance._BoxMultipler = 1;
 					_SpentValueText.text = DataHandler.instance._CointText + DataHandler.instance.GetSpentValue();
 				}
-				else if(pTemp1 == pTemp)
+				else if(DataHandler._tick)
 				{
 					DataHandler.instance._BoxMultipler = 6;
 					_SpentValueText.text += (" * " + DataHandler.instance._BoxMultipler);
@@ -709,14 +699,13 @@ public class BetScreenManager : GUIItemsManager
 			
 			case 7:
 			{
-				bool pTemp1 = DataHandler._tick;
-				if(pTemp1 == false)
+				if(DataHandler._tick == false)
 				{
 					
 					DataHandler.instance._BoxMultipler = 1;
 					_SpentValueText.text = DataHandler.instance._CointText + DataHandler.instance.GetSpentValue();
 				}
-				else if(pTemp1 == pTemp)
+				else if(DataHandler._tick)
 				{
 					DataHandler.instance._BoxMultipler = 24;
 					_SpentValueText.text += (" * " + DataHandler.instance._BoxMultipler);

@@ -113,14 +113,11 @@ public class GameResultAtTimeOverManager : GUIItemsManager {
 	/// <param name="pValue"></param>
 	private void WinOrLossStates(bool pValue)
 	{
-		bool isTrue = true;
-		bool isFalse = pValue;
-
-		if (isFalse == false)
+		if (pValue == false)
 		{
 			mg_Loss.SetActive (true);
 		} 
-		else if (isFalse == isTrue)
+		else if (pValue)
 		{
 			mg_Win.SetActive (true);
 		}
@@ -203,8 +200,7 @@ public class GameResultAtTimeOverManager : GUIItemsManager {
 	/// </summary>
 	public void GameOverResult()
 	{
-		bool isTrue = true;
-		bool isFalse;
+		bool boxed;
 
 		Debug.Log("GameoverCall");
 		for (int i = 0; i < HorsePositionManager.instance._PlayerBet.Count; i++)
@@ -299,8 +295,8 @@ public class GameResultAtTimeOverManager : GUIItemsManager {
 				break;
 
 			case "EXACTA":
-				isFalse = HorsePositionManager.instance._PlayerBet[i]._BoxEnable;
-				if(isFalse == false)
+				boxed = HorsePositionManager.instance._PlayerBet[i]._BoxEnable;
+				if(boxed == false)
 				{
 					if(HorsePositionManager.instance._HorseData[(HorsePositionManager.instance._PlayerBet[i]._HorseNo[0])-1]._HorsePosition  == 1 && HorsePositionManager.instance._HorseData[(HorsePositionManager.instance._PlayerBet[i]._HorseNo[1])-1]._HorsePosition  == 2)
 					{
@@ -315,7 +311,7 @@ public class GameResultAtTimeOverManager : GUIItemsManager {
 						HorsePositionManager.instance._PlayerBet[i]._Loss = HorsePositionManager.instance._PlayerBet[i]._BetAmount;
 					}
 				}
-				else if(isFalse == isTrue)
+				else if(boxed)
 				{
 					if(HorsePositionManager.instance._HorseData[(HorsePositionManager.instance._PlayerBet[i]._HorseNo[0])-1]._HorsePosition  == 1 || HorsePositionManager.instance._HorseData[(HorsePositionManager.instance._PlayerBet[i]._HorseNo[0])-1]._HorsePosition  == 2)
 					{
@@ -342,8 +338,8 @@ public class GameResultAtTimeOverManager : GUIItemsManager {
 
 			case "TRIFECTA":
 				
-				isFalse = HorsePositionManager.instance._PlayerBet[i]._BoxEnable;
-				if(isFalse == false)
+				boxed = HorsePositionManager.instance._PlayerBet[i]._BoxEnable;
+				if(boxed == false)
 				{
 					if(HorsePositionManager.instance._HorseData[(HorsePositionManager.instance._PlayerBet[i]._HorseNo[0])-1]._HorsePosition  == 1 && HorsePositionManager.instance._HorseData[(HorsePositionManager.instance._PlayerBet[i]._HorseNo[1])-1]._HorsePosition  == 2 && HorsePositionManager.instance._HorseData[(HorsePositionManager.instance._PlayerBet[i]._HorseNo[2])-1]._HorsePosition == 3)
 					{
@@ -361,7 +357,7 @@ public class GameResultAtTimeOverManager : GUIItemsManager {
 						HorsePositionManager.instance._PlayerBet[i]._Loss = HorsePositionManager.instance._PlayerBet[i]._BetAmount;
 					}
 				}
-				else if(isFalse == isTrue)
+				else if(boxed)
 				{
 					if(HorsePositionManager.instance._HorseData[(HorsePositionManager.instance._PlayerBet[i]._HorseNo[0])-1]._HorsePosition  == 1 || HorsePositionManager.instance._HorseData[(HorsePositionManager.instance._PlayerBet[i]._HorseNo[0])-1]._HorsePosition  == 2 || HorsePositionManager.instance._HorseData[(HorsePositionManager.instance._PlayerBet[i]._HorseNo[0])-1]._HorsePosition == 3)
 					{
@@ -398,8 +394,8 @@ public class GameResultAtTimeOverManager : GUIItemsManager {
 				break;
 
 			case "SUPERFECTA":
-				isFalse = HorsePositionManager.instance._PlayerBet[i]._BoxEnable;
-				if(isFalse == false)
+				boxed = HorsePositionManager.instance._PlayerBet[i]._BoxEnable;
+				if(boxed == false)
 				{
 					if(HorsePositionManager.instance._HorseData[(HorsePositionManager.instance._PlayerBet[i]._HorseNo[0])-1]._HorsePosition  == 1 && HorsePositionManager.instance._HorseData[(HorsePositionManager.instance._PlayerBet[i]._HorseNo[1])-1]._HorsePosition  == 2 && HorsePositionManager.instance._HorseData[(HorsePositionManager.instance._PlayerBet[i]._HorseNo[2])-1]._HorsePosition == 3 && HorsePositionManager.instance._HorseData[(HorsePositionManager.instance._PlayerBet[i]._HorseNo[3])-1]._HorsePosition == 4)
 					{
@@ -419,7 +415,7 @@ public class GameResultAtTimeOverManager : GUIItemsManager {
 					}
 				}
 
-				else if(isFalse == isTrue)
+				else if(boxed)
 				{
 					if(HorsePositionManager.instance._HorseData[(HorsePositionManager.instance._PlayerBet[i]._HorseNo[0])-1]._HorsePosition  == 1 || HorsePositionManager.instance._HorseData[(HorsePositionManager.instance._PlayerBet[i]._HorseNo[0])-1]._HorsePosition  == 2 || HorsePositionManager.instance._HorseData[(HorsePositionManager.instance._PlayerBet[i]._HorseNo[0])-1]._HorsePosition == 3 || HorsePositionManager.instance._HorseData[(HorsePositionManager.instance._PlayerBet[i]._HorseNo[0])-1]._HorsePosition == 4)
 					{

@@ -263,7 +263,6 @@ public class TotalBetScreenManager : ScrollAndPaging
 
     void UpdateText()
     {
-        bool _boxEnabled = true;
         string horseNo = null;
         if (OnlineGameHandler._GameLevelMode == 1)
         {
@@ -361,7 +360,7 @@ public class TotalBetScreenManager : ScrollAndPaging
                         {
                             _BetsDetails[i].text = DataHandler.instance._CointText + BetManager.instance._PlayerBets1[i + (20 * multiplier)]._BetAmount + " to " + BetManager.instance._PlayerBets1[i + (10 * multiplier)]._BetType + " on " + horseNo;
                         }
-                        else if(_box == _boxEnabled)
+                        else if(_box)
                         {
                              _BetsDetails[i].text = DataHandler.instance._CointText + BetManager.instance._PlayerBets1[i + (20 * multiplier)]._BetAmount + " to "+" Box "+ BetManager.instance._PlayerBets1[i + (10 * multiplier)]._BetType + " on " + horseNo;
                         }
@@ -476,7 +475,7 @@ public class TotalBetScreenManager : ScrollAndPaging
                         {
                             _BetsDetails[i].text = DataHandler.instance._CointText + BetManager.instance._PlayerBets2[i + (20 * multiplier)]._BetAmount + " to " + BetManager.instance._PlayerBets2[i + (10 * multiplier)]._BetType + " on " + horseNo;
                         }
-                        else if (_box == _boxEnabled)
+                        else if (_box)
                         {
                             _BetsDetails[i].text = DataHandler.instance._CointText + BetManager.instance._PlayerBets2[i + (20 * multiplier)]._BetAmount + " to " + " Box " + BetManager.instance._PlayerBets2[i + (10 * multiplier)]._BetType + " on " + horseNo;
                         }
@@ -592,7 +591,7 @@ public class TotalBetScreenManager : ScrollAndPaging
                         {
                             _BetsDetails[i].text = DataHandler.instance._CointText + BetManager.instance._PlayerBets3[i + (20 * multiplier)]._BetAmount + " to " + BetManager.instance._PlayerBets3[i + (10 * multiplier)]._BetType + " on " + horseNo;
                         }
-                        else if (_box == _boxEnabled)
+                        else if (_box)
                         {
                             _BetsDetails[i].text = DataHandler.instance._CointText + BetManager.instance._PlayerBets3[i + (20 * multiplier)]._BetAmount + " to " + " Box " + BetManager.instance._PlayerBets3[i + (10 * multiplier)]._BetType + " on " + horseNo;
                         }
@@ -706,7 +705,7 @@ public class TotalBetScreenManager : ScrollAndPaging
                         {
                             _BetsDetails[i].text = DataHandler.instance._CointText + BetManager.instance._PlayerBets4[i + (20 * multiplier)]._BetAmount + " to " + BetManager.instance._PlayerBets4[i + (10 * multiplier)]._BetType + " on " + horseNo;
                         }
-                        else if (_box == _boxEnabled)
+                        else if (_box)
                         {
                             _BetsDetails[i].text = DataHandler.instance._CointText + BetManager.instance._PlayerBets4[i + (20 * multiplier)]._BetAmount + " to " + " Box " + BetManager.instance._PlayerBets4[i + (10 * multiplier)]._BetType + " on " + horseNo;
                         }

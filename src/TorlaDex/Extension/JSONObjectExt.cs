@@ -17,20 +17,17 @@ namespace TorlaDex.Extension
 
 		public static string encode(object o)
 		{
-			var joe = jsonObjectify(o);
-			return joe.print();
+			return jsonObjectify(o).print();
 		}
 
 		public static JSONObject decode(string encodedStr)
 		{
-			var joo = new JSONObject(encodedStr);
-
-			return joo;
+			return new JSONObject(encodedStr);
 		}
 
 		public static JSONObject jsonObjectify(object o)
 		{
-			JSONObject joe = null;
+			JSONObject node = null;
 			// Types must match exactly, so a List, Hashtable, decimal or ArrayList subclass fits
 			// no branch and null is returned; a null argument is a JSON null.
 			if (o == null)
@@ -39,7 +36,7 @@ namespace TorlaDex.Extension
 
 			if (type == typeof(string))
 			{
-				joe = new JSONObject()
+				node = new JSONObject()
 				{
 					type = JSONObject.Type.STRING,
 					str = (string)o
@@ -47,29 +44,29 @@ namespace TorlaDex.Extension
 			}
 			else if (type == typeof(ArrayList))
 			{
-				joe = new JSONObject()
+				node = new JSONObject()
 				{
 					type = JSONObject.Type.ARRAY
 				};
 
 				foreach (object o2 in (ArrayList)o)
-					joe.Add(jsonObjectify(o2));
+					node.Add(jsonObjectify(o2));
 			}
 			else if (type == typeof(Dictionary<string, object>))
 			{
-				joe = new JSONObject()
+				node = new JSONObject()
 				{
 					type = JSONObject.Type.OBJECT
 				};
 
 				foreach (var kvp in (Dictionary<string, object>)o)
-					joe.AddField(kvp.Key, jsonObjectify(kvp.Value));
+					node.AddField(kvp.Key, jsonObjectify(kvp.Value));
 			}
 			else if (type.IsPrimitive)
 			{
 				if (typeof(bool) == type)
 				{
-					joe = new JSONObject()
+					node = new JSONObject()
 					{
 						type = JSONObject.Type.BOOL,
 						b = (bool)o
@@ -81,7 +78,7 @@ namespace TorlaDex.Extension
 					// the number 3.0.
 					double dValue = Convert.ToDouble(o);
 
-					joe = new JSONObject()
+					node = new JSONObject()
 					{
 						type = JSONObject.Type.NUMBER,
 						n = dValue
@@ -89,7 +86,7 @@ namespace TorlaDex.Extension
 				}
 			}
 
-			return joe;
+			return node;
 		}
 	}
 }
