@@ -590,7 +590,6 @@ public class BetScreenManagerOnline : GUIItemsManager {
 	/// <param name="pButtonClick">If set to <c>true</c> p button click.</param>
 	private void  CheckTick(bool pButtonClick)
 	{
-		bool eTrue = true;
 		if(DataHandler._tick == false)
 		{
 			if(BetManager._BetNo == 5)
@@ -600,7 +599,7 @@ public class BetScreenManagerOnline : GUIItemsManager {
 			else if(BetManager._BetNo == 7)
 				DataHandler.instance._BoxMultipler = 24;
 		}
-		else if(DataHandler._tick == eTrue)
+		else if(DataHandler._tick)
 		{
 
 		}
@@ -616,13 +615,13 @@ public class BetScreenManagerOnline : GUIItemsManager {
 			{
 
 			}
-			else if(pButtonClick == eTrue)
+			else if(pButtonClick)
 			{
 				if(DataHandler._tick == false)
 				{
 					DataHandler._tick = true;
 				}
-				else if(DataHandler._tick == eTrue)
+				else if(DataHandler._tick)
 				{
 					DataHandler._tick = false;
 					DataHandler.instance._BoxMultipler = 1;
@@ -634,7 +633,7 @@ public class BetScreenManagerOnline : GUIItemsManager {
 			{
 				_Tick.gameObject.SetActive(false);
 			}
-			else if(DataHandler._tick == eTrue)
+			else if(DataHandler._tick)
 			{
 				_Tick.gameObject.SetActive(true);
 			}
@@ -653,7 +652,6 @@ public class BetScreenManagerOnline : GUIItemsManager {
 	/// </summary>
 	private void BoxUnBoxData()
 	{
-		bool eTrue = true;
 		switch(BetManager._BetNo)
 		{
 			case 1:
@@ -692,7 +690,7 @@ public class BetScreenManagerOnline : GUIItemsManager {
 						DataHandler.instance._BoxMultipler = 1;
 						_SpentValueText.text = DataHandler.instance._CointText + DataHandler.instance.GetSpentValue();
 					}
-					else if(DataHandler._tick == eTrue)
+					else if(DataHandler._tick)
 					{
 						DataHandler.instance._BoxMultipler = 2;
 						
@@ -707,7 +705,7 @@ public class BetScreenManagerOnline : GUIItemsManager {
 						DataHandler.instance._BoxMultipler = 1;
 						_SpentValueText.text = DataHandler.instance._CointText + DataHandler.instance.GetSpentValue();
 					}
-					else if(DataHandler._tick == eTrue)
+					else if(DataHandler._tick)
 					{
 						DataHandler.instance._BoxMultipler = 6;
 						
@@ -722,7 +720,7 @@ public class BetScreenManagerOnline : GUIItemsManager {
 						DataHandler.instance._BoxMultipler = 1;
 						_SpentValueText.text = DataHandler.instance._CointText + DataHandler.instance.GetSpentValue();
 					}
-					else if(DataHandler._tick == eTrue)
+					else if(DataHandler._tick)
 					{
 						DataHandler.instance._BoxMultipler = 24;
 						

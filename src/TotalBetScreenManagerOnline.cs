@@ -78,7 +78,6 @@ public class TotalBetScreenManagerOnline : ScrollAndPaging
 
     public void AssignText()
     {
-        bool Check = true;
         string BetHorse = null;
         _ValueAccordingBetsCount = BetManager.instance._PlayerBets.Count;
 
@@ -87,12 +86,11 @@ public class TotalBetScreenManagerOnline : ScrollAndPaging
         {
             multiplier = _ValueAccordingBetsCount / 10;
 
-            int Remainder = BetManager.instance._PlayerBets.Count / (10 * multiplier);
-            int Date = BetManager.instance._PlayerBets.Count % (10 * multiplier);
+            int remainder = BetManager.instance._PlayerBets.Count % (10 * multiplier);
 
 
 
-            if (Date == 0)
+            if (remainder == 0)
             {
                 for (int i = 0; i < _BetsDetails.Length; i++)
                 {
@@ -124,7 +122,7 @@ public class TotalBetScreenManagerOnline : ScrollAndPaging
             else
             {
 
-                for (int i = 0; i < Date; i++)
+                for (int i = 0; i < remainder; i++)
                 {
                     BetHorse = null;
 
@@ -150,7 +148,7 @@ public class TotalBetScreenManagerOnline : ScrollAndPaging
                         " on " + BetHorse;
                 }
 
-                for (int i = Date; i < 20; i++)
+                for (int i = remainder; i < 20; i++)
                 {
                     _BetsDetails[i].gameObject.SetActive(false);
                     _DeleteBetBtn[i].gameObject.SetActive(false);
@@ -165,17 +163,17 @@ public class TotalBetScreenManagerOnline : ScrollAndPaging
             Camera _cameraObject = cameraObject.GetComponent<Camera>();
 
 
-            int Remainder = 0;
+            int shownBets = 0;
             if (BetManager.instance._PlayerBets.Count > 20)
             {
-                Remainder = 20;
+                shownBets = 20;
             }
             else
             {
-                Remainder = BetManager.instance._PlayerBets.Count;
+                shownBets = BetManager.instance._PlayerBets.Count;
             }
 
-            for (int i = 0; i < Remainder; i++)
+            for (int i = 0; i < shownBets; i++)
             {
                 BetHorse = null;
 
@@ -211,7 +209,7 @@ public class TotalBetScreenManagerOnline : ScrollAndPaging
                  + " to " + BetManager.instance._PlayerBets[i + 10 * multiplier]._BetType +
                  " on " + BetHorse;
                     }
-                    else if (_BoxEnable == Check)
+                    else if (_BoxEnable)
                     {
                         _BetsDetails[i].text = DataHandler.instance._CointText +
                BetManager.instance._PlayerBets[i + 20 * multiplier]._BetAmount
