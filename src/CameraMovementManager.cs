@@ -5,7 +5,7 @@ public class CameraMovementManager : MonoBehaviour {
 	public Transform _RotationObject;
 	[SerializeField] Transform[] _WavePoint;
 	float currentRotationAngle;
-	float test;
+	float mfSpeed;
 	float mfTimNew;
 
 	public AIPathHandler _AIPathHandler;
@@ -29,7 +29,7 @@ public class CameraMovementManager : MonoBehaviour {
 		if(Time.time - mfTimNew> 3)
 		{
 			mfTimNew = Time.time;
-			 test = ((18 * _AIPathHandler._Multiplier * _AIvalue) + 1) * _AIPathHandler.period * x ;
+			 mfSpeed = ((18 * _AIPathHandler._Multiplier * _AIvalue) + 1) * _AIPathHandler.period * x ;
 		}
 		
 		if(TimeHandler.instance._TotalGameTime < 3)
@@ -40,7 +40,7 @@ public class CameraMovementManager : MonoBehaviour {
 		if(Vector3.Distance(_WavePoint[_WavePointValue].position + (5 * (_AIvalue - 1) * _WavePoint[_WavePointValue].right), transform.position) > 5)
 		{
 			Quaternion _newDirecton = Quaternion.Euler(0, currentRotationAngle , 0);
-			transform.GetComponent<Rigidbody>().velocity = test * tDirection;
+			transform.GetComponent<Rigidbody>().velocity = mfSpeed * tDirection;
 			_RotationObject.forward = transform.GetComponent<Rigidbody>().velocity;
 			Quaternion _QuaternionAngle = Quaternion.Euler(_RotationObject.eulerAngles.x, _RotationObject.eulerAngles.y- 90, _RotationObject.eulerAngles.z); 
 			transform.rotation = Quaternion.Slerp(transform.rotation, _QuaternionAngle, ( Time.deltaTime * 0.5f));

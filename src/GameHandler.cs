@@ -55,12 +55,10 @@ public class GameHandler : MonoBehaviour
 
 
     /// <summary>
-    /// False deactivates _PathCamera and true activates it; lCamera is always true, so the inner
-    /// check always passes.
+    /// False deactivates _PathCamera and true activates it.
     /// </summary>
     public void ExtraCameraEnableDisable(bool pCameraEnable)
     {
-        bool lCamera    = true;
         switch (pCameraEnable)
         {
 
@@ -69,7 +67,7 @@ public class GameHandler : MonoBehaviour
                 break;
 
             case true:
-                  if (pCameraEnable == lCamera)
+                  if (pCameraEnable)
                       _PathCamera.SetActive(true);
                 break;
         }
@@ -77,7 +75,6 @@ public class GameHandler : MonoBehaviour
 
     public void ExtraCameraForTextEnableDisable(bool pCameraEnable)
     {
-        bool lCamera = true;
         switch (pCameraEnable)
         {
 
@@ -86,7 +83,7 @@ public class GameHandler : MonoBehaviour
                 break;
 
             case true:
-                if (pCameraEnable == lCamera)
+                if (pCameraEnable)
                     _TextCamera.SetActive(true);
                 break;
         }
@@ -179,7 +176,6 @@ public class GameHandler : MonoBehaviour
     /// </summary>
     public void RendererCamera(bool pValue)
     {
-        bool lCamera = true;
         switch (pValue)
         {
 
@@ -189,7 +185,7 @@ public class GameHandler : MonoBehaviour
                 break;
 
             case true:
-                if (pValue == lCamera)
+                if (pValue)
                     _RendererTextureCamera.SetActive(true);
                 break;
         }

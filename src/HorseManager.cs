@@ -123,15 +123,15 @@ public class HorseManager : MonoBehaviour {
 						if(pNoOfHorse == _Count) {
 								return;
 						} else if(pNoOfHorse < _Count) {
-								int temp1 = _Count - pNoOfHorse;
-								for(int i=0; i<temp1; i++) {
+								int extraHorses = _Count - pNoOfHorse;
+								for(int i=0; i<extraHorses; i++) {
 										_BetHorse.RemoveAt(_Count -1);
 										_HorseNo.RemoveAt(_Count -1);
 										_Count--;
 								}
 						} else if(pNoOfHorse > _Count) {
-								int temp1 = pNoOfHorse - _Count;
-								for(int i=0; i<temp1; i++) {
+								int missingHorses = pNoOfHorse - _Count;
+								for(int i=0; i<missingHorses; i++) {
 										for(int j=0; j<8; j++) {
 												print ("_HorseNo.Contains(j+1)"+_HorseNo.Contains(j+1));
 												if(!_HorseNo.Contains(j+1)) {

@@ -205,51 +205,51 @@ public class HorsePositionManager : MonoBehaviour
 		JSONObject j = new JSONObject(json);
 		JSONObject horse  = j.GetField("HorseBets");
 
-		foreach(JSONObject obj in horse.list)
+		foreach(JSONObject race in horse.list)
 		{ 
 
-			JSONObject BetTypes  = obj.GetField("BetTypes");
-			foreach(JSONObject obj1 in BetTypes.list)
+			JSONObject BetTypes  = race.GetField("BetTypes");
+			foreach(JSONObject bet in BetTypes.list)
 			{
 				PlayerBet pPlayerBet = new PlayerBet();
-				pPlayerBet._BetType = obj1.GetField ("BetType").str;
-				pPlayerBet._Won = (int)obj1.GetField ("Won").n;
-				pPlayerBet._Loss = (int)obj1.GetField ("Loss").n;
+				pPlayerBet._BetType = bet.GetField ("BetType").str;
+				pPlayerBet._Won = (int)bet.GetField ("Won").n;
+				pPlayerBet._Loss = (int)bet.GetField ("Loss").n;
 				// The keys for the amount and the box flag are looked up with a trailing space, so
 				// the saved file must spell them the same way.
-				pPlayerBet._BetAmount  = (int)obj1.GetField ("BetAmount ").n;
+				pPlayerBet._BetAmount  = (int)bet.GetField ("BetAmount ").n;
 			
 
 				// Takes the boolean form first. The string checks below override it when the flag
 				// was saved as the text true or false, and leave it as it is otherwise.
-				pPlayerBet._BoxEnable = obj1.GetField ("Box ").b;
+				pPlayerBet._BoxEnable = bet.GetField ("Box ").b;
 
-				JSONObject HorseNoList  = obj1.GetField("HorsePosition");
+				JSONObject HorseNoList  = bet.GetField("HorsePosition");
 				// The n-th entry of HorsePosition is read from the key Horse plus n, counting from
 				// 1, so the third entry is read from Horse3 and entries must be saved in that
 				// order.
 				int i = 1;
-				foreach(JSONObject  obj3 in HorseNoList.list)
+				foreach(JSONObject  pick in HorseNoList.list)
 				{
-					pPlayerBet._HorseNo.Add((int)obj3.GetField("Horse"+i).n);
+					pPlayerBet._HorseNo.Add((int)pick.GetField("Horse"+i).n);
 					i++;
 				}	
-				if(obj1.GetField ("Box ").str=="true")
+				if(bet.GetField ("Box ").str=="true")
 				{   
 					pPlayerBet._BoxEnable = true;
 					Debug.Log(true);
 
 				}
-				else if(obj1.GetField ("Box ").str=="false")
+				else if(bet.GetField ("Box ").str=="false")
 				{
 					pPlayerBet._BoxEnable  =false;
 					Debug.Log(false);
 					
 				}
 
-				JSONObject HorseNoList1  = obj1.GetField("HorsePosition");
+				JSONObject HorseNoList1  = bet.GetField("HorsePosition");
 				int j1 = 0;
-				foreach(JSONObject obj2 in HorseNoList1.list)
+				foreach(JSONObject pick in HorseNoList1.list)
 				{
 					j1++;
 				}
@@ -270,29 +270,29 @@ public class HorsePositionManager : MonoBehaviour
 		string json  = CEditorFileHandler.GetFileData("HorseDataSaveAtGameStart","HorseDataSaveAtGameStart");
 		 JSONObject j = new JSONObject(json);
 		JSONObject horse  = j.GetField("HorseDataSaveAtGameStart");
-		foreach(JSONObject obj in horse.list)
+		foreach(JSONObject race in horse.list)
 		{ 
 			List<int> _Position = new List<int>();
 			List<int> _HorseId = new List<int>();
 
 			//Horse Position
-			JSONObject Gate  = obj.GetField("HorsePosition");
+			JSONObject Gate  = race.GetField("HorsePosition");
 			int i = 0;
-			foreach(JSONObject obj1 in Gate.list)
+			foreach(JSONObject position in Gate.list)
 			{
 				HorsePositionData pHorsePositionData = new HorsePositionData();
-				pHorsePositionData._HorseName = obj1.GetField ("HorseName").str;
-				pHorsePositionData._Odds = (float)obj1.GetField ("Odds").n;
+				pHorsePositionData._HorseName = position.GetField ("HorseName").str;
+				pHorsePositionData._Odds = (float)position.GetField ("Odds").n;
 				// Position is stored as text and parsed with int.Parse, which throws
 				// FormatException when the text is not a whole number.
-				pHorsePositionData._HorsePosition  = int.Parse(obj1.GetField ("Position").str);
+				pHorsePositionData._HorsePosition  = int.Parse(position.GetField ("Position").str);
 				i++;
 				List<int> _Horse1 = new List<int>();
-				JSONObject Gate1  = obj.GetField("HorsePosition");
+				JSONObject Gate1  = race.GetField("HorsePosition");
 				int j1 = 0;
-				foreach(JSONObject obj2 in Gate1.list)
+				foreach(JSONObject entry in Gate1.list)
 				{
-					_Horse1.Add((int)obj2.GetField(string.Empty+j1).n);
+					_Horse1.Add((int)entry.GetField(string.Empty+j1).n);
 					j1++;
 				}
 				// Appended once per HorsePosition entry, so reading the same file twice duplicates
