@@ -22,11 +22,11 @@ public class CheckBetManager : MonoBehaviour {
 
 	public int _Test = 10000;
 	
-	private float TimeTest;
+	private float mStoredTime;
 	
 	private float mSaveTime;
 	
-	private float mDummyTime;
+	private float mElapsedTime;
 
 	public bool _CoinsPage;
 
@@ -48,7 +48,7 @@ public class CheckBetManager : MonoBehaviour {
 	{
 		instance = this;
 
-		TimeTest = PlayerPrefs.GetFloat("TimeDataNew");
+		mStoredTime = PlayerPrefs.GetFloat("TimeDataNew");
 		
 		mSaveTime = 0f;
 
@@ -84,7 +84,7 @@ public class CheckBetManager : MonoBehaviour {
 
 		if(mTime < _TimeInterval)
 		{
-			mTime = TimeTest + Time.realtimeSinceStartup - mSaveTime + GameQuitTime;
+			mTime = mStoredTime + Time.realtimeSinceStartup - mSaveTime + GameQuitTime;
 
 			_CurrentTime = mTime;
 
@@ -107,7 +107,7 @@ public class CheckBetManager : MonoBehaviour {
 
 		_Test = _TimeInterval - _CurrentTimeInt;
 
-		mDummyTime = TimeTest + Time.realtimeSinceStartup - mSaveTime;
+		mElapsedTime = mStoredTime + Time.realtimeSinceStartup - mSaveTime;
 	}
 
 	void OnApplicationQuit()
@@ -145,7 +145,7 @@ public class CheckBetManager : MonoBehaviour {
 		PlayerPrefs.SetInt ("Coins", PlayerPrefs.GetInt ("Coins") + 25);
 		PlayerPrefs.SetFloat ("SaveTime", mTime);
 
-		mSaveTime = mSaveTime + mDummyTime;
+		mSaveTime = mSaveTime + mElapsedTime;
 		mTime = 0;
 		GameQuitTime = 0;
 	}

@@ -16,8 +16,8 @@ public class GUIFadeInFadeInOnt : MonoBehaviour {
 	/// from 0 to 1 with RGB unchanged takes about a third of a second.
 	/// </summary>
 	public float _SpeedNew = 3.0f;
-	Vector4 test;
-	Vector4 test1;
+	Vector4 mv_HiddenColor;
+	Vector4 mv_StartColor;
 
 	Transform mt_Transform;
 
@@ -56,18 +56,18 @@ public class GUIFadeInFadeInOnt : MonoBehaviour {
 					
 					
 					item1.gameObject.GetComponent<MenuItemExitAnim>()._EndColorTest = item1.gameObject.GetComponent<GUITexture>().color;	
-					test.Set(item1.gameObject.GetComponent<GUITexture>().color.r,item1.gameObject.GetComponent<GUITexture>().color.g,item1.gameObject.GetComponent<GUITexture>().color.b,0.0f);				
+					mv_HiddenColor.Set(item1.gameObject.GetComponent<GUITexture>().color.r,item1.gameObject.GetComponent<GUITexture>().color.g,item1.gameObject.GetComponent<GUITexture>().color.b,0.0f);				
 					
-					item1.gameObject.GetComponent<MenuItemEntryAnim>()._EndColorInit = test;		
+					item1.gameObject.GetComponent<MenuItemEntryAnim>()._EndColorInit = mv_HiddenColor;		
 					
 					
 					
-					test1.Set(item1.gameObject.GetComponent<GUITexture>().color.r,item1.gameObject.GetComponent<GUITexture>().color.g,item1.gameObject.GetComponent<GUITexture>().color.b,0.0f);				
+					mv_StartColor.Set(item1.gameObject.GetComponent<GUITexture>().color.r,item1.gameObject.GetComponent<GUITexture>().color.g,item1.gameObject.GetComponent<GUITexture>().color.b,0.0f);				
 					
 					
 					
 					// Alpha 0 here makes elements start hidden until an Entry fade runs.
-					item1.gameObject.GetComponent<GUITexture>().color = test1;
+					item1.gameObject.GetComponent<GUITexture>().color = mv_StartColor;
 					
 					
 					
@@ -81,17 +81,17 @@ public class GUIFadeInFadeInOnt : MonoBehaviour {
 					
 					
 					item1.gameObject.GetComponent<MenuItemExitAnim>()._EndColorTest = item1.gameObject.GetComponent<GUIText>().color;	
-					test.Set(item1.gameObject.GetComponent<GUIText>().color.r,item1.gameObject.GetComponent<GUIText>().color.g,item1.gameObject.GetComponent<GUIText>().color.b,0.0f);				
+					mv_HiddenColor.Set(item1.gameObject.GetComponent<GUIText>().color.r,item1.gameObject.GetComponent<GUIText>().color.g,item1.gameObject.GetComponent<GUIText>().color.b,0.0f);				
 					
-					item1.gameObject.GetComponent<MenuItemEntryAnim>()._EndColorInit = test;		
-					
-					
-					
-					test1.Set(item1.gameObject.GetComponent<GUIText>().color.r,item1.gameObject.GetComponent<GUIText>().color.g,item1.gameObject.GetComponent<GUIText>().color.b,0.0f);				
+					item1.gameObject.GetComponent<MenuItemEntryAnim>()._EndColorInit = mv_HiddenColor;		
 					
 					
 					
-					item1.gameObject.GetComponent<GUIText>().color = test1;
+					mv_StartColor.Set(item1.gameObject.GetComponent<GUIText>().color.r,item1.gameObject.GetComponent<GUIText>().color.g,item1.gameObject.GetComponent<GUIText>().color.b,0.0f);				
+					
+					
+					
+					item1.gameObject.GetComponent<GUIText>().color = mv_StartColor;
 					
 					
 				}
