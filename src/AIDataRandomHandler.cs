@@ -73,14 +73,14 @@ public class AIDataRandomHandler : MonoBehaviour
                     used[ai] = true;
                     // Puts horse number ai + 1 in slot value. For example, if row 3 has the
                     // highest total, slot 0 gets "4".
-                    StartCoroutine(Example(value, ai));
+                    StartCoroutine(SetPositionName(value, ai));
                     break;
                 }
             }
         }
     }
 
-    IEnumerator Example(int pIndex, int pValue)
+    IEnumerator SetPositionName(int pIndex, int pValue)
     {
         yield return new WaitForSeconds(0.1f);
         HorsePositionManager.instance._AiPositionName[pIndex] = (pValue + 1).ToString();

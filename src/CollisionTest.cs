@@ -18,7 +18,7 @@ public class CollisionTest : MonoBehaviour {
 
 	int miGUIElementIndex = 0;
 
-	float i = 0.8f;
+	float mfTextY = 0.8f;
 
 	[SerializeField] private Transform _GameOverEffect;
 	[SerializeField] private bool mbCameraFlashEffect;
@@ -111,11 +111,11 @@ public class CollisionTest : MonoBehaviour {
 				
 			case GameState.Finish :
 				
-				Transform _Text = Instantiate(_GUIElement[miGUIElementIndex], new Vector3(0,i,0), Quaternion.identity) as Transform;
+				Transform _Text = Instantiate(_GUIElement[miGUIElementIndex], new Vector3(0,mfTextY,0), Quaternion.identity) as Transform;
 				_Text.GetComponent<GUIText>().text = other.GetComponent<Collider>().name;
 				
 				miGUIElementIndex = miGUIElementIndex +1;
-				i = i - 0.1f;
+				mfTextY = mfTextY - 0.1f;
 				
 				break;
 			}
