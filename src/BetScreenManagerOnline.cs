@@ -69,7 +69,7 @@ public class BetScreenManagerOnline : GUIItemsManager {
 		if( mBet && Time.time - mfTime > _TimeInterval)
 		{
 			print(Time.time);
-			Example();
+			StopTime();
 			mBet = false;
 		}
 
@@ -772,7 +772,7 @@ public class BetScreenManagerOnline : GUIItemsManager {
 	}
 
 
-	void Example()
+	void StopTime()
 	{
 		print(Time.time);
 		Time.timeScale = 0;
