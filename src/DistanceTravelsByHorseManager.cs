@@ -52,11 +52,11 @@ public class DistanceTravelsByHorseManager : MonoBehaviour {
 	{ 
 		for(int i = 0;i <= 6;i++)  
 		{ 
-			_Angle[i] =  57.29578f * Mathf.Acos(Vector3.Dot(mHorseStartDirection[i], mHorseDirection[i])/(mHorseStartDirection[i].magnitude * mHorseDirection[i].magnitude));
+			_Angle[i] =  Mathf.Rad2Deg * Mathf.Acos(Vector3.Dot(mHorseStartDirection[i], mHorseDirection[i])/(mHorseStartDirection[i].magnitude * mHorseDirection[i].magnitude));
 		
 			if(Time.time - mfTime>  _TimeInterval && !GameOver)
 			{
-				CheckValueTest(i, _Angle[i]);
+				SaveAngle(i, _Angle[i]);
 			}
 
 			else
@@ -80,7 +80,7 @@ public class DistanceTravelsByHorseManager : MonoBehaviour {
 		GameOver = true;
 	}
 
-	private void CheckValueTest(int PValue,float PAngle)
+	private void SaveAngle(int PValue,float PAngle)
 	{
 		ValueSave[PValue] = PAngle;
 	}
