@@ -208,7 +208,7 @@ public class TrackDataScreenManager : GUIItemsManager
             _GUIFadeInFadeInOut._eGUIState = GUIFadeInFadeInOnt.eGUIState.Exit; 
             GameObject.Find("TotalBetScreen").GetComponent<GUIFadeInFadeInOnt>()._eGUIState = GUIFadeInFadeInOnt.eGUIState.Exit; 
 
-            RaceStartAceiTest();
+            RaceStartAchievement();
             ExternalInterfaceHandler.Instance.ExternalBackGroundAds = eEXTERNAL_BackGround_FullAds.Deactivate;
 
             mb_StartRace = true;
@@ -243,7 +243,7 @@ public class TrackDataScreenManager : GUIItemsManager
         }
     }
 
-    void RaceStartAceiTest()
+    void RaceStartAchievement()
     {
         PlayerPrefs.SetInt("Track "+OnlineGameHandler._GameLevelMode, 1);
         AchievementHandler.mi_Instance.PlaceBetsInAllEnv();
