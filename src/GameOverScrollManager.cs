@@ -25,7 +25,7 @@ public class GameOverScrollManager : ScrollAndPaging
         for (int i = 0; i < BetManager.instance._PlayerBets.Count; ++i)
         {
             _BetAmount[i].text = BetManager.instance._PlayerBets[i]._BetAmount.ToString();
-            _BetType[i].text = BetManager.instance._PlayerBets[i]._BetType.ToString();
+            _BetType[i].text = BetManager.instance._PlayerBets[i]._BetType;
 
             string data = null;
             for (int x = 0; x < BetManager.instance._PlayerBets[i]._HorseNo.Count; ++x)

@@ -330,7 +330,7 @@ public class MainMenuScreenManager : GUIItemsManager
     void Init() {
         mI_HorseNo = Random.Range(1, 8);
         ChangeHorseTexture.instance.ChangeHorseAndJocky(mI_HorseNo - 1);
-        mg_GiftTexture.SetActive(DailyBonusHandler.m_Instance._BonusCoins ? true : false);
+        mg_GiftTexture.SetActive(DailyBonusHandler.m_Instance._BonusCoins);
     }
 
     void InAppPurchase(eEXTERNAL_REQ_TYPE reqType, string requestedId, string receivedStatus)
