@@ -135,7 +135,7 @@ public class GameOverScreenManagerOnline : GUIItemsManager
 		_LossText.text = DataHandler.instance.miTotalSpentValue + string.Empty;
 		for (int i = 0; i < 8; i++)
 		{
-			_HorseName[i].text = HorseManager.instance._SelectedHorse[i]._Name.ToString();
+			_HorseName[i].text = HorseManager.instance._SelectedHorse[i]._Name;
 			_HorsePosition[i].text = HorsePositionManager.instance._AiPosition[i].ToString();
 			_Odds[i].text = HorseManager.instance._SelectedHorse[i]._Odds.ToString();
 			switch (i)

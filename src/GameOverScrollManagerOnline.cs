@@ -30,7 +30,7 @@ public class GameOverScrollManagerOnline : ScrollAndPaging
 		for (int i = 0; i < BetManager.instance._PlayerBets.Count; i++)
 		{
 			_BetAmount[i].text = BetManager.instance._PlayerBets[i]._BetAmount.ToString();
-			_BetType[i].text = BetManager.instance._PlayerBets[i]._BetType.ToString();
+			_BetType[i].text = BetManager.instance._PlayerBets[i]._BetType;
 			string text = null;
 			for (int j = 0; j < BetManager.instance._PlayerBets[i]._HorseNo.Count; j++)
 			{
