@@ -162,13 +162,13 @@ public class SettingsScreenManager : GUIItemsManager
         Debug.Log("Mic Statsu Checking");
         if (_MicStatus)
         {
-            _OptOutoff.gameObject.SetActive(true);
-            _OptOutOn.gameObject.SetActive(false);
+            _OptOutoff.SetActive(true);
+            _OptOutOn.SetActive(false);
         }
         else
         {
-            _OptOutoff.gameObject.SetActive(false);
-            _OptOutOn.gameObject.SetActive(true);
+            _OptOutoff.SetActive(false);
+            _OptOutOn.SetActive(true);
 
         }
     }
