@@ -56,7 +56,7 @@ public class BetScreenManagerOnline : GUIItemsManager {
 		CheckTick(false);
 		ContinueButton();
 		if(BetManager._BetNo > 4 )
-			_TickBoxes.gameObject.SetActive(true);
+			_TickBoxes.SetActive(true);
 	}
 
 	public float _TimeInterval = 1;
