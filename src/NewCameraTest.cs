@@ -31,7 +31,7 @@ public class NewCameraTest : MonoBehaviour {
 		}
 		else
 		{
-			_transform.position = Vector3.MoveTowards(_transform.position, _AI[_AiValue-1].transform.position + mvCameraDirection * mfCameraDistance, _Speed * Time.deltaTime);
+			_transform.position = Vector3.MoveTowards(_transform.position, _AI[_AiValue-1].position + mvCameraDirection * mfCameraDistance, _Speed * Time.deltaTime);
 		}
 	}
 }
