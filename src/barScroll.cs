@@ -18,7 +18,7 @@ public class barScroll : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-		mtrparent = _parent.transform;
+		mtrparent = _parent;
 		mytransform = gameObject.transform;
 		barinitialposition = mytransform.position;
 		mfparentshift = mtrparent.position.y;
