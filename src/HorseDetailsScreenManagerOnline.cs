@@ -94,15 +94,15 @@ public class HorseDetailsScreenManagerOnline : GUIItemsManager {
 		_StartsValue.text = (HorseManager.instance._SelectedHorse[_HorseNo - 1]._Starts).ToString();
 		_FirstValue.text = (HorseManager.instance._SelectedHorse[_HorseNo - 1]._Firsts).ToString();
 		
-		Vector3 temp = _TopSpeed.localScale;
-		temp.x = (float)HorseManager.instance._SelectedHorse[_HorseNo - 1]._TopSpeed /1000.0f;
-		_TopSpeed.position = new Vector3(_TopSpeed.position.x - (_TopSpeed.localScale.x - temp.x)/2,_TopSpeed.position.y,_TopSpeed.position.z);
-		_TopSpeed.localScale = temp;
+		Vector3 _Scale = _TopSpeed.localScale;
+		_Scale.x = HorseManager.instance._SelectedHorse[_HorseNo - 1]._TopSpeed /1000.0f;
+		_TopSpeed.position = new Vector3(_TopSpeed.position.x - (_TopSpeed.localScale.x - _Scale.x)/2,_TopSpeed.position.y,_TopSpeed.position.z);
+		_TopSpeed.localScale = _Scale;
 
-		temp = _Stamina.localScale;
-		temp.x = (float)HorseManager.instance._SelectedHorse[_HorseNo - 1]._Stamina/1000.0f;
-		_Stamina.position = new Vector3(_Stamina.position.x - (_Stamina.localScale.x - temp.x)/2,_Stamina.position.y,_Stamina.position.z);
-		_Stamina.localScale = temp;
+		_Scale = _Stamina.localScale;
+		_Scale.x = HorseManager.instance._SelectedHorse[_HorseNo - 1]._Stamina/1000.0f;
+		_Stamina.position = new Vector3(_Stamina.position.x - (_Stamina.localScale.x - _Scale.x)/2,_Stamina.position.y,_Stamina.position.z);
+		_Stamina.localScale = _Scale;
 	} 
 
 	void Update()
