@@ -38,60 +38,60 @@ public class GUIFadeInFadeInOnt : MonoBehaviour {
 	{
 		// Only two levels are walked: direct children act as groups, and their children are the
 		// faded elements; deeper objects are ignored.
-		foreach(Transform item in transform)
+		foreach(Transform group in transform)
 		{
 		
-			foreach(Transform item1 in item)
+			foreach(Transform element in group)
 			{
 				
 				
 				
 				// Every element with a GUITexture or GUIText must also carry MenuItemEntryAnim and
 				// MenuItemExitAnim, since both are written without a check.
-				if(item1.gameObject.GetComponent<GUITexture>())
+				if(element.gameObject.GetComponent<GUITexture>())
 				{
 					
 					
-					item1.gameObject.GetComponent<MenuItemEntryAnim>()._EndColorTest = item1.gameObject.GetComponent<GUITexture>().color;
+					element.gameObject.GetComponent<MenuItemEntryAnim>()._EndColorTest = element.gameObject.GetComponent<GUITexture>().color;
 					
 					
-					item1.gameObject.GetComponent<MenuItemExitAnim>()._EndColorTest = item1.gameObject.GetComponent<GUITexture>().color;	
-					mv_HiddenColor.Set(item1.gameObject.GetComponent<GUITexture>().color.r,item1.gameObject.GetComponent<GUITexture>().color.g,item1.gameObject.GetComponent<GUITexture>().color.b,0.0f);				
+					element.gameObject.GetComponent<MenuItemExitAnim>()._EndColorTest = element.gameObject.GetComponent<GUITexture>().color;	
+					mv_HiddenColor.Set(element.gameObject.GetComponent<GUITexture>().color.r,element.gameObject.GetComponent<GUITexture>().color.g,element.gameObject.GetComponent<GUITexture>().color.b,0.0f);				
 					
-					item1.gameObject.GetComponent<MenuItemEntryAnim>()._EndColorInit = mv_HiddenColor;		
+					element.gameObject.GetComponent<MenuItemEntryAnim>()._EndColorInit = mv_HiddenColor;		
 					
 					
 					
-					mv_StartColor.Set(item1.gameObject.GetComponent<GUITexture>().color.r,item1.gameObject.GetComponent<GUITexture>().color.g,item1.gameObject.GetComponent<GUITexture>().color.b,0.0f);				
+					mv_StartColor.Set(element.gameObject.GetComponent<GUITexture>().color.r,element.gameObject.GetComponent<GUITexture>().color.g,element.gameObject.GetComponent<GUITexture>().color.b,0.0f);				
 					
 					
 					
 					// Alpha 0 here makes elements start hidden until an Entry fade runs.
-					item1.gameObject.GetComponent<GUITexture>().color = mv_StartColor;
+					element.gameObject.GetComponent<GUITexture>().color = mv_StartColor;
 					
 					
 					
 				}
 				
-				if(item1.gameObject.GetComponent<GUIText>())
+				if(element.gameObject.GetComponent<GUIText>())
 				{
 					
 					
-					item1.gameObject.GetComponent<MenuItemEntryAnim>()._EndColorTest = item1.gameObject.GetComponent<GUIText>().color;
+					element.gameObject.GetComponent<MenuItemEntryAnim>()._EndColorTest = element.gameObject.GetComponent<GUIText>().color;
 					
 					
-					item1.gameObject.GetComponent<MenuItemExitAnim>()._EndColorTest = item1.gameObject.GetComponent<GUIText>().color;	
-					mv_HiddenColor.Set(item1.gameObject.GetComponent<GUIText>().color.r,item1.gameObject.GetComponent<GUIText>().color.g,item1.gameObject.GetComponent<GUIText>().color.b,0.0f);				
+					element.gameObject.GetComponent<MenuItemExitAnim>()._EndColorTest = element.gameObject.GetComponent<GUIText>().color;	
+					mv_HiddenColor.Set(element.gameObject.GetComponent<GUIText>().color.r,element.gameObject.GetComponent<GUIText>().color.g,element.gameObject.GetComponent<GUIText>().color.b,0.0f);				
 					
-					item1.gameObject.GetComponent<MenuItemEntryAnim>()._EndColorInit = mv_HiddenColor;		
-					
-					
-					
-					mv_StartColor.Set(item1.gameObject.GetComponent<GUIText>().color.r,item1.gameObject.GetComponent<GUIText>().color.g,item1.gameObject.GetComponent<GUIText>().color.b,0.0f);				
+					element.gameObject.GetComponent<MenuItemEntryAnim>()._EndColorInit = mv_HiddenColor;		
 					
 					
 					
-					item1.gameObject.GetComponent<GUIText>().color = mv_StartColor;
+					mv_StartColor.Set(element.gameObject.GetComponent<GUIText>().color.r,element.gameObject.GetComponent<GUIText>().color.g,element.gameObject.GetComponent<GUIText>().color.b,0.0f);				
+					
+					
+					
+					element.gameObject.GetComponent<GUIText>().color = mv_StartColor;
 					
 					
 				}
@@ -105,10 +105,10 @@ public class GUIFadeInFadeInOnt : MonoBehaviour {
 		{
 		case eGUIState.Entry:
 
-			foreach(Transform item in mt_Transform)
+			foreach(Transform group in mt_Transform)
 			{
 				
-				foreach(Transform item1 in item)
+				foreach(Transform element in group)
 				{
 				
 					if(color.a < 1.0f)
@@ -116,16 +116,16 @@ public class GUIFadeInFadeInOnt : MonoBehaviour {
 						color.a += _SpeedNew * Time.deltaTime;
 					}		
 				
-					if(item1.GetComponent<GUIText>() )
+					if(element.GetComponent<GUIText>() )
 					{
 						// MoveTowards steps at most _SpeedNew * deltaTime in total vector length,
 						// so it lands exactly on the target without overshooting.
-						item1.GetComponent<GUIText>().color = Vector4.MoveTowards(item1.GetComponent<GUIText>().color,item1.GetComponent<MenuItemEntryAnim>()._EndColorTest, _SpeedNew * Time.deltaTime);
+						element.GetComponent<GUIText>().color = Vector4.MoveTowards(element.GetComponent<GUIText>().color,element.GetComponent<MenuItemEntryAnim>()._EndColorTest, _SpeedNew * Time.deltaTime);
 					}
-					else if (item1.GetComponent<GUITexture>())
+					else if (element.GetComponent<GUITexture>())
 					{
 						
-						item1.GetComponent<GUITexture>().color = Vector4.MoveTowards(item1.GetComponent<GUITexture>().color,item1.GetComponent<MenuItemEntryAnim>()._EndColorTest, _SpeedNew * Time.deltaTime);
+						element.GetComponent<GUITexture>().color = Vector4.MoveTowards(element.GetComponent<GUITexture>().color,element.GetComponent<MenuItemEntryAnim>()._EndColorTest, _SpeedNew * Time.deltaTime);
 					}
 				}
 			}	
@@ -139,29 +139,29 @@ public class GUIFadeInFadeInOnt : MonoBehaviour {
 			
 		case eGUIState.Exit:
 			
-			foreach(Transform item in mt_Transform)
+			foreach(Transform group in mt_Transform)
 			{
 				
 				
-				foreach(Transform item1 in item)
+				foreach(Transform element in group)
 				{
 					
 					
 					color.a -= _SpeedNew * Time.deltaTime;
 					
 					
-					if(item1.GetComponent<GUIText>())
+					if(element.GetComponent<GUIText>())
 					{
 						
 						// Exit fades toward the entry anim's zero-alpha copy of the colour, so RGB
 						// stays fixed and only alpha falls.
-						item1.GetComponent<GUIText>().color = Vector4.MoveTowards(item1.GetComponent<GUIText>().color,item1.GetComponent<MenuItemEntryAnim>()._EndColorInit,_SpeedNew * Time.deltaTime);
+						element.GetComponent<GUIText>().color = Vector4.MoveTowards(element.GetComponent<GUIText>().color,element.GetComponent<MenuItemEntryAnim>()._EndColorInit,_SpeedNew * Time.deltaTime);
 					}
-					else if (item1.GetComponent<GUITexture>())
+					else if (element.GetComponent<GUITexture>())
 					{
 						
 						
-						item1.GetComponent<GUITexture>().color = Vector4.MoveTowards(item1.GetComponent<GUITexture>().color,item1.GetComponent<MenuItemEntryAnim>()._EndColorInit, _SpeedNew * Time.deltaTime);
+						element.GetComponent<GUITexture>().color = Vector4.MoveTowards(element.GetComponent<GUITexture>().color,element.GetComponent<MenuItemEntryAnim>()._EndColorInit, _SpeedNew * Time.deltaTime);
 					}
 				}
 			}
