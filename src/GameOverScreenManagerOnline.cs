@@ -283,14 +283,14 @@ public class GameOverScreenManagerOnline : GUIItemsManager
 		{
 			JSONObject race = new JSONObject(JSONObject.Type.OBJECT);
 			race.AddField("RaceCount", i);
-			JSONObject positions = new JSONObject(JSONObject.Type.ARRAY);
+			JSONObject stats = new JSONObject(JSONObject.Type.ARRAY);
 			for (int j = 0; j < 7; j++)
 			{
 				JSONObject stat = new JSONObject(JSONObject.Type.ARRAY);
 				stat.AddField("BetType", "Bettttt");
-				positions.list.Add(stat);
+				stats.list.Add(stat);
 			}
-			race.AddField("HorsePosition", positions);
+			race.AddField("HorsePosition", stats);
 			horseStats.list.Add(race);
 		}
 		string str_data = root.print();
@@ -306,7 +306,7 @@ public class GameOverScreenManagerOnline : GUIItemsManager
 		{
 			JSONObject race = new JSONObject(JSONObject.Type.OBJECT);
 			race.AddField("RaceCount", i);
-			JSONObject positions = new JSONObject(JSONObject.Type.ARRAY);
+			JSONObject bets = new JSONObject(JSONObject.Type.ARRAY);
 			for (int j = 0; j < BetManager.instance._PlayerBets.Count; j++)
 			{
 				JSONObject bet = new JSONObject(JSONObject.Type.ARRAY);
@@ -320,9 +320,9 @@ public class GameOverScreenManagerOnline : GUIItemsManager
 					bet.AddField(string.Empty + pickNumber, BetManager.instance._PlayerBets[j]._HorseNo[k]);
 				}
 				bet.AddField("BetAmount ", BetManager.instance._PlayerBets[j]._BetAmount);
-				positions.list.Add(bet);
+				bets.list.Add(bet);
 			}
-			race.AddField("HorsePosition", positions);
+			race.AddField("HorsePosition", bets);
 			horseBets.list.Add(race);
 		}
 		string str_data = root.print();
