@@ -67,8 +67,7 @@ public class GameHandler : MonoBehaviour
                 break;
 
             case true:
-                  if (pCameraEnable)
-                      _PathCamera.SetActive(true);
+                _PathCamera.SetActive(true);
                 break;
         }
     }
@@ -83,8 +82,7 @@ public class GameHandler : MonoBehaviour
                 break;
 
             case true:
-                if (pCameraEnable)
-                    _TextCamera.SetActive(true);
+                _TextCamera.SetActive(true);
                 break;
         }
     }
@@ -185,8 +183,7 @@ public class GameHandler : MonoBehaviour
                 break;
 
             case true:
-                if (pValue)
-                    _RendererTextureCamera.SetActive(true);
+                _RendererTextureCamera.SetActive(true);
                 break;
         }
     }
