@@ -313,11 +313,9 @@ public class GameOverScreenManagerOnline : GUIItemsManager
 				bet.AddField("BetType", BetManager.instance._PlayerBets[j]._BetType);
 				bet.AddField("Won", BetManager.instance._PlayerBets[j]._Won);
 				bet.AddField("Loss", BetManager.instance._PlayerBets[j]._Loss);
-				int pickNumber = 0;
 				for (int k = 0; k < BetManager.instance._PlayerBets[j]._HorseNo.Count; k++)
 				{
-					pickNumber++;
-					bet.AddField(string.Empty + pickNumber, BetManager.instance._PlayerBets[j]._HorseNo[k]);
+					bet.AddField(string.Empty + (k + 1), BetManager.instance._PlayerBets[j]._HorseNo[k]);
 				}
 				bet.AddField("BetAmount ", BetManager.instance._PlayerBets[j]._BetAmount);
 				bets.list.Add(bet);
